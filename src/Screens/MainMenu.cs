@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using PELVENOR.Helpers;
-using PELVENOR.Common;
 using Microsoft.Xna.Framework.Audio;
 
 namespace PELVENOR.Screens {

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using PELVENOR.Common;
 using PELVENOR.Helpers;
 using System;
 
@@ -84,7 +83,7 @@ namespace PELVENOR.Screens {
         #endregion
 
         #region helper
-        private float stupidSuffPreventer = 1f;
+        private float stupidSuffPreventer = 0f;
         private int sizeMultiplier = 4;
         private InputSender _inputSender;
         #endregion
