@@ -142,35 +142,35 @@ namespace PELVENOR.states
             nextWave = content.Load<SoundEffect>("sounds/next_wave");
             music = content.Load<Song>("music/aosi_doom");
             //Buttons
-            weaponAutomatic = new Button(content.Load<Texture2D>("controls/Button_automatic"), content.Load<SpriteFont>("fonts/Font_Small"))
+            weaponAutomatic = new Button(content.Load<Texture2D>("controls/Button_automatic"), content.Load<SpriteFont>("fonts/Font_Small"), 1f, 1f)
             { Position = new Vector2(890, heightButton1),HoverText = "Vollautomatisch  |  " + automaticPrice + "$",
                 Hoverfont = _content.Load<SpriteFont>("fonts/Font_tiny")};
             weaponAutomatic.Click += WeaponAutomatic_Click;
-            Button weaponAmmunition = new Button(content.Load<Texture2D>("controls/Button_ammunition"), content.Load<SpriteFont>("fonts/Font_Small"))
+            Button weaponAmmunition = new Button(content.Load<Texture2D>("controls/Button_ammunition"), content.Load<SpriteFont>("fonts/Font_Small"), 1f, 1f)
             { Position = new Vector2(1000, heightButton1),HoverText = "kaufe 50 Munition" + "  |  " + ammunitionPrice + "$",
                 Hoverfont = _content.Load<SpriteFont>("fonts/Font_tiny")};
             weaponAmmunition.Click += Ammuniton_Click;
-            Button towerHeal = new Button(content.Load<Texture2D>("controls/Button_healTower"), content.Load<SpriteFont>("fonts/Font_Small"))
+            Button towerHeal = new Button(content.Load<Texture2D>("controls/Button_healTower"), content.Load<SpriteFont>("fonts/Font_Small"), 1f, 1f)
             { Position = new Vector2(1000, heightButton2),HoverText = "Health +20HP"+ "  |  " + towerHealingPrice + "$",
                 Hoverfont = _content.Load<SpriteFont>("fonts/Font_tiny")};
             towerHeal.Click += HealTower_Click;
-            Button weaponPrecision = new Button(content.Load<Texture2D>("controls/Button_small"), content.Load<SpriteFont>("fonts/Font_Small"))
+            Button weaponPrecision = new Button(content.Load<Texture2D>("controls/Button_small"), content.Load<SpriteFont>("fonts/Font_Small"), 1f, 1f)
             { Position = new Vector2(1180, heightButton3),Text = "Precison",
                 HoverText = "Waffengenauigkeit +1", Hoverfont = _content.Load<SpriteFont>("fonts/Font_tiny")};
             weaponPrecision.Click += WeaponPrecision_Click;
-            Button weaponDamage = new Button(content.Load<Texture2D>("controls/Button_small"), content.Load<SpriteFont>("fonts/Font_Small"))
+            Button weaponDamage = new Button(content.Load<Texture2D>("controls/Button_small"), content.Load<SpriteFont>("fonts/Font_Small"), 1f, 1f)
             { Position = new Vector2(1180, heightButton4),Text = "Damage",
                 HoverText = "Waffengeschaden +1", Hoverfont = _content.Load<SpriteFont>("fonts/Font_tiny")};
             weaponDamage.Click += WeaponDamage_Click;
-            Button weaponFireRate = new Button(content.Load<Texture2D>("controls/Button_small"), content.Load<SpriteFont>("fonts/Font_Small"))
+            Button weaponFireRate = new Button(content.Load<Texture2D>("controls/Button_small"), content.Load<SpriteFont>("fonts/Font_Small"), 1f, 1f)
             { Position = new Vector2(1180, heightButton5),Text = "Fire Rate",
                 HoverText = "Feuerrate +1", Hoverfont = _content.Load<SpriteFont>("fonts/Font_tiny")};
             weaponFireRate.Click += weaponFireRate_Click;
-            Button increaseTowerHealth = new Button(content.Load<Texture2D>("controls/Button_small"), content.Load<SpriteFont>("fonts/Font_Small"))
+            Button increaseTowerHealth = new Button(content.Load<Texture2D>("controls/Button_small"), content.Load<SpriteFont>("fonts/Font_Small"), 1f, 1f)
             { Position = new Vector2(1430, heightButton3), Text = "upgrade Tower",HoverText = "maximale Tower-HP +25",
                 Hoverfont = _content.Load<SpriteFont>("fonts/Font_tiny") };
             increaseTowerHealth.Click += IncreaseTowerHealth_Click;
-            Button upgradeFence = new Button(content.Load<Texture2D>("controls/Button_small"), content.Load<SpriteFont>("fonts/Font_Small"))
+            Button upgradeFence = new Button(content.Load<Texture2D>("controls/Button_small"), content.Load<SpriteFont>("fonts/Font_Small"), 1f, 1f)
             { Position = new Vector2(1430, heightButton4), Text = "upgrade Fence", HoverText = "erlittener Schaden -0.5",
                 Hoverfont = _content.Load<SpriteFont>("fonts/Font_tiny") };
             upgradeFence.Click += upgradeFenceButton_Click;
