@@ -43,6 +43,12 @@ namespace PELVENOR.Tests
             for (int i = 0; i < count; i++) game.RunOneFrame();
         }
 
+        /// <summary>Whether the game has called Exit (in this frame or an earlier one).</summary>
+        public static bool ExitRequested(Game game)
+        {
+            return Get<bool>(game, "_shouldExit") || Get<int>(Get<object>(game, "Platform"), "_isExiting") > 0;
+        }
+
         /// <summary>A private field or property of an object.</summary>
         public static T Get<T>(object target, string name)
         {
