@@ -63,6 +63,12 @@ namespace PELVENOR.Tests
             throw new MissingMemberException(target.GetType().Name, name);
         }
 
+        /// <summary>Sets a private field of an object.</summary>
+        public static void Set(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
+        }
+
         public static void DisposeGame(Game game)
         {
             Hold();
