@@ -116,7 +116,7 @@ namespace PELVENOR
         {
             // Draws at half scale around its centre, while the hit box uses the full texture less
             // 10.
-            spritebatch.Draw(texture, position, null, null, new Vector2(texture.Width / 2, texture.Height / 2), 0, new Vector2(0.5f, 0.5f), null, SpriteEffects.None, 1f);
+            spritebatch.Draw(texture, position, null, Color.White, 0, new Vector2(texture.Width / 2, texture.Height / 2), new Vector2(0.5f, 0.5f), SpriteEffects.None, 1f);
         }
     }
 }

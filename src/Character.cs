@@ -146,7 +146,7 @@ namespace PELVENOR
             // Enemies flagged for removal are not drawn. Rotation is stored in degrees and
             // converted to radians here.
             if (!(GetType().Name == "Enemy" && ((Enemy)this).canremove)) // Fixes an index out of range when enemies are drawn after being removed
-                spritebatch.Draw(Sprite, Position, null, null, new Vector2(Sprite.Width / 2, Sprite.Height / 2), (float)((Rotation * Math.PI) / 180), Scale, color, spriteeffects, 1f);
+                spritebatch.Draw(Sprite, Position, null, color, (float)((Rotation * Math.PI) / 180), new Vector2(Sprite.Width / 2, Sprite.Height / 2), Scale, spriteeffects, 1f);
         }
     }
 }

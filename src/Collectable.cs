@@ -131,7 +131,7 @@ namespace PELVENOR
         public virtual void Draw(SpriteBatch spritebatch)
         {
             // Drawn untinted; the color field only selects the sprite and points.
-            spritebatch.Draw(sprite, Position, null, null, new Vector2(sprite.Width / 2, sprite.Height / 2), (float)((Rotation * Math.PI) / 180), Scale, null, SpriteEffects.None, 1f);
+            spritebatch.Draw(sprite, Position, null, Microsoft.Xna.Framework.Color.White, (float)((Rotation * Math.PI) / 180), new Vector2(sprite.Width / 2, sprite.Height / 2), Scale, SpriteEffects.None, 1f);
         }
     }
 }

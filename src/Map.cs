@@ -56,7 +56,7 @@ namespace PELVENOR
         {
             // The file is named after the current screen class, e.g. Level2 reads
             // Content/Maps/Level2.xml. currentscreen must already be the screen being loaded.
-            var doc = XDocument.Load("Content/Maps/" + ScreenManager.Instance.currentscreen.GetType().Name + ".xml");
+            var doc = XDocument.Load(System.IO.Path.Combine(AppContext.BaseDirectory, "Content", "Maps", ScreenManager.Instance.currentscreen.GetType().Name + ".xml"));
             IEnumerable<XElement> cols = doc.Descendants("Cols");
             foreach (var coldata in cols)
             {

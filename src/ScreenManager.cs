@@ -43,14 +43,13 @@ namespace PELVENOR
             try
             {
                 // The name must match a Screen class in PELVENOR. An unknown name makes Type.GetType
-                // return null, and the catch loads the menu instead, content included. On success
-                // the caller must call LoadContent.
+                // return null, and the catch swaps in the menu instead. Either way the caller must
+                // call LoadContent.
                 currentscreen = (Screen)Activator.CreateInstance(Type.GetType("PELVENOR." + levelname));
             }
             catch (Exception)
             {
                 LoadLevel("Menu");
-                LoadContent(Content);
             }
         }
 

@@ -227,7 +227,7 @@ namespace PELVENOR
                 // right of the left edge and 200 units above the bottom edge. Because it is in
                 // world coordinates, it moves with the camera.
                 Vector2 position = new Vector2(Game1.camera.Position.X - Game1.camera.ViewPortWidth / 2 + 250, Game1.camera.Position.Y + Game1.camera.ViewPortHeight / 2 - 200) + heartoffset * i;
-                spritebatch.Draw(hearts[i], position, null, null, new Vector2(heart.Width / 2, heart.Height / 2), 0f, new Vector2(0.4f, 0.4f), null, SpriteEffects.None, 0f);
+                spritebatch.Draw(hearts[i], position, null, Color.White, 0f, new Vector2(heart.Width / 2, heart.Height / 2), new Vector2(0.4f, 0.4f), SpriteEffects.None, 0f);
             }
 
             // The shield is shown only while the player is invulnerable. Inside that, it is drawn
@@ -239,7 +239,7 @@ namespace PELVENOR
                     // One heart spacing to the left of the first heart, so the shield sits at the
                     // start of the heart row.
                     Vector2 shieldafterimageposition = new Vector2(Game1.camera.Position.X - Game1.camera.ViewPortWidth / 2 + 250 - heartoffset.X, Game1.camera.Position.Y + Game1.camera.ViewPortHeight / 2 - 200);
-                    spritebatch.Draw(shield, shieldafterimageposition, null, null, new Vector2(shield.Width / 2, shield.Height / 2), 0f, new Vector2(1.2f, 1.2f), null, SpriteEffects.None, 0f);
+                    spritebatch.Draw(shield, shieldafterimageposition, null, Color.White, 0f, new Vector2(shield.Width / 2, shield.Height / 2), new Vector2(1.2f, 1.2f), SpriteEffects.None, 0f);
                 }
             }
 
@@ -251,7 +251,7 @@ namespace PELVENOR
             spritebatch.DrawString(currentfont, score.ToString(), scoreposition, scorecolor, 0f, scoreorigin, scoresize, SpriteEffects.None, 0f);
             // 50 units left of the score text, so the icon sits just before the number.
             Vector2 scoreitemposition = new Vector2(Game1.camera.Position.X + Game1.camera.ViewPortWidth / 2 - 150, Game1.camera.Position.Y - Game1.camera.ViewPortHeight / 2 + 100);
-            spritebatch.Draw(scoreitem, scoreitemposition, null, null, new Vector2(scoreitem.Width / 2, scoreitem.Height / 2), 0f, new Vector2(1.0f, 1.0f), null, SpriteEffects.None, 0f);
+            spritebatch.Draw(scoreitem, scoreitemposition, null, Color.White, 0f, new Vector2(scoreitem.Width / 2, scoreitem.Height / 2), new Vector2(1.0f, 1.0f), SpriteEffects.None, 0f);
         }
 
         /// <summary>
@@ -364,7 +364,7 @@ namespace PELVENOR
             {
                 // The texture and the label share one position and are both centred, so the label
                 // sits in the middle of its button.
-                spritebatch.Draw(buttontextures[i], buttonstartposition + buttonoffset * i, null, null, new Vector2(buttontextures[i].Width / 2, buttontextures[i].Height / 2), 0f, null, null, SpriteEffects.None, 0f);
+                spritebatch.Draw(buttontextures[i], buttonstartposition + buttonoffset * i, null, Color.White, 0f, new Vector2(buttontextures[i].Width / 2, buttontextures[i].Height / 2), Vector2.One, SpriteEffects.None, 0f);
                 // Underscores in enum names become spaces on screen, so Select_Level shows as
                 // "Select Level".
                 spritebatch.DrawString(currentfont, ((MainMenuButtons)i).ToString().Replace('_',' '),buttonstartposition + buttonoffset * i, Color.Black, 0f, new Vector2(currentfont.MeasureString(((MainMenuButtons)i).ToString()).X/2, currentfont.MeasureString(((MainMenuButtons)i).ToString()).Y/2), buttontextsize, SpriteEffects.None, 0f);
@@ -425,7 +425,7 @@ namespace PELVENOR
             // Draw back button
             for (int i = 0; i <= (int)Enum.GetValues(typeof(CreditsMenuButtons)).Cast<CreditsMenuButtons>().Max(); i++)
             {
-                spritebatch.Draw(buttontextures[i], buttonstartposition + buttonoffset * i, null, null, new Vector2(buttontextures[i].Width / 2, buttontextures[i].Height / 2), 0f, null, null, SpriteEffects.None, 0f);
+                spritebatch.Draw(buttontextures[i], buttonstartposition + buttonoffset * i, null, Color.White, 0f, new Vector2(buttontextures[i].Width / 2, buttontextures[i].Height / 2), Vector2.One, SpriteEffects.None, 0f);
                 spritebatch.DrawString(currentfont, ((CreditsMenuButtons)i).ToString().Replace('_', ' '), buttonstartposition + buttonoffset * i, Color.Black, 0f, new Vector2(currentfont.MeasureString(((CreditsMenuButtons)i).ToString()).X / 2, currentfont.MeasureString(((CreditsMenuButtons)i).ToString()).Y / 2), buttontextsize, SpriteEffects.None, 0f);
             }
 
@@ -522,7 +522,7 @@ namespace PELVENOR
             // draw buttons
             for (int i = 0; i <= (int)Enum.GetValues(typeof(LevelSelectMenuButtons)).Cast<LevelSelectMenuButtons>().Max(); i++)
             {
-                spritebatch.Draw(buttontextures[i], buttonstartposition + buttonoffset * i, null, null, new Vector2(buttontextures[i].Width / 2, buttontextures[i].Height / 2), 0f, null, null, SpriteEffects.None, 0f);
+                spritebatch.Draw(buttontextures[i], buttonstartposition + buttonoffset * i, null, Color.White, 0f, new Vector2(buttontextures[i].Width / 2, buttontextures[i].Height / 2), Vector2.One, SpriteEffects.None, 0f);
                 spritebatch.DrawString(currentfont, ((LevelSelectMenuButtons)i).ToString(), buttonstartposition + buttonoffset * i, Color.Black, 0f, new Vector2(currentfont.MeasureString(((LevelSelectMenuButtons)i).ToString()).X / 2, currentfont.MeasureString(((LevelSelectMenuButtons)i).ToString()).Y / 2), buttontextsize, SpriteEffects.None, 0f);
             }
         }
@@ -606,7 +606,7 @@ namespace PELVENOR
             // draw buttons
             for (int i = 0; i <= (int)Enum.GetValues(typeof(DeathMenuButtons)).Cast<DeathMenuButtons>().Max(); i++)
             {
-                spritebatch.Draw(buttontextures[i], buttonstartposition + buttonoffset * i, null, null, new Vector2(buttontextures[i].Width / 2, buttontextures[i].Height / 2), 0f, null, null, SpriteEffects.None, 0f);
+                spritebatch.Draw(buttontextures[i], buttonstartposition + buttonoffset * i, null, Color.White, 0f, new Vector2(buttontextures[i].Width / 2, buttontextures[i].Height / 2), Vector2.One, SpriteEffects.None, 0f);
                 spritebatch.DrawString(currentfont, ((DeathMenuButtons)i).ToString(), buttonstartposition + buttonoffset * i, Color.Black, 0f, new Vector2(currentfont.MeasureString(((DeathMenuButtons)i).ToString()).X / 2, currentfont.MeasureString(((DeathMenuButtons)i).ToString()).Y / 2), buttontextsize, SpriteEffects.None, 0f);
             }
         }
@@ -712,7 +712,7 @@ namespace PELVENOR
             // draw buttons
             for (int i = 0; i <= (int)Enum.GetValues(typeof(LevelEndButtons)).Cast<LevelEndButtons>().Max(); i++)
             {
-                spritebatch.Draw(buttontextures[i], buttonstartposition + buttonoffset * i, null, null, new Vector2(buttontextures[i].Width / 2, buttontextures[i].Height / 2), 0f, null, null, SpriteEffects.None, 0f);
+                spritebatch.Draw(buttontextures[i], buttonstartposition + buttonoffset * i, null, Color.White, 0f, new Vector2(buttontextures[i].Width / 2, buttontextures[i].Height / 2), Vector2.One, SpriteEffects.None, 0f);
                 spritebatch.DrawString(currentfont, ((LevelEndButtons)i).ToString(), buttonstartposition + buttonoffset * i, Color.Black, 0f, new Vector2(currentfont.MeasureString(((LevelEndButtons)i).ToString()).X / 2, currentfont.MeasureString(((LevelEndButtons)i).ToString()).Y / 2), buttontextsize, SpriteEffects.None, 0f);
             }
             
@@ -803,7 +803,7 @@ namespace PELVENOR
             // draw buttons
             for (int i = 0; i <= (int)Enum.GetValues(typeof(PauseButtons)).Cast<PauseButtons>().Max(); i++)
             {
-                spritebatch.Draw(buttontextures[i], buttonstartposition + buttonoffset * i, null, null, new Vector2(buttontextures[i].Width / 2, buttontextures[i].Height / 2), 0f, null, null, SpriteEffects.None, 0f);
+                spritebatch.Draw(buttontextures[i], buttonstartposition + buttonoffset * i, null, Color.White, 0f, new Vector2(buttontextures[i].Width / 2, buttontextures[i].Height / 2), Vector2.One, SpriteEffects.None, 0f);
                 spritebatch.DrawString(currentfont, ((PauseButtons)i).ToString(), buttonstartposition + buttonoffset * i, Color.Black, 0f, new Vector2(currentfont.MeasureString(((PauseButtons)i).ToString()).X / 2, currentfont.MeasureString(((PauseButtons)i).ToString()).Y / 2), buttontextsize, SpriteEffects.None, 0f);
             }
         }
@@ -905,7 +905,7 @@ namespace PELVENOR
         private void DrawMedal(Texture2D medal, SpriteBatch spritebatch)
         {
             // Placed 100 units right of the score text's centre and drawn at its natural size.
-            spritebatch.Draw(medal, buttonstartposition - buttonoffset + new Vector2(100,0), null, null, new Vector2(medal.Width / 2, medal.Height / 2), 0f, Vector2.One, null, SpriteEffects.None, 0f);
+            spritebatch.Draw(medal, buttonstartposition - buttonoffset + new Vector2(100,0), null, Color.White, 0f, new Vector2(medal.Width / 2, medal.Height / 2), Vector2.One, SpriteEffects.None, 0f);
             if(!playonce2)
             {
                 // The medal is drawn every frame, but the completion sound must play only the

@@ -29,7 +29,7 @@ namespace PELVENOR.Tests
 
         void RunUntil(Func<bool> done)
         {
-            for (int i = 0; i < 600 && !done(); i++) game.RunOneFrame();
+            for (int i = 0; i < 600 && !done(); i++) Frames(game, 1);
         }
 
         /// <summary>Puts the bird into the gap of a row so that the row cannot hit it.</summary>
@@ -111,7 +111,7 @@ namespace PELVENOR.Tests
         public void Escape_Quits()
         {
             Hold(Keys.Escape);
-            game.RunOneFrame();
+            Frames(game, 1);
             Assert.True(ExitRequested(game));
         }
     }

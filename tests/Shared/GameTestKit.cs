@@ -38,9 +38,23 @@ namespace PELVENOR.Tests
             XSync(display, 0);
         }
 
+        /// <summary>
+        /// Runs frames of exactly one fixed step each: the time a slow frame took is dropped, so
+        /// that MonoGame does not catch up with several Updates in one frame.
+        /// </summary>
         public static void Frames(Game game, int count)
         {
-            for (int i = 0; i < count; i++) game.RunOneFrame();
+            const BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
+            for (int i = 0; i < count; i++)
+            {
+                var timer = (System.Diagnostics.Stopwatch)typeof(Game).GetField("_gameTimer", field).GetValue(game);
+                if (timer != null)
+                {
+                    typeof(Game).GetField("_accumulatedElapsedTime", field).SetValue(game, TimeSpan.Zero);
+                    typeof(Game).GetField("_previousTicks", field).SetValue(game, timer.Elapsed.Ticks);
+                }
+                game.RunOneFrame();
+            }
         }
 
         /// <summary>Whether the game has called Exit (in this frame or an earlier one).</summary>

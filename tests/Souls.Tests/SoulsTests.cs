@@ -37,7 +37,7 @@ namespace PELVENOR.Tests
         void HoldUntil(Keys key, Func<bool> done)
         {
             Hold(key);
-            for (int i = 0; i < 300 && !done(); i++) game.RunOneFrame();
+            for (int i = 0; i < 300 && !done(); i++) Frames(game, 1);
             Hold();
         }
 
