@@ -190,7 +190,7 @@ namespace PELVENOR
                         spriteBatch.Draw(Consumables.Icons[i], IconPosition[i], Color.White);
                         spriteBatch.End();
                     }
-                    Countdowns[i].Draw((int)fadingAnimation[i] * 100);
+                    Countdowns[i].Draw((int)(fadingAnimation[i] * 100));
                 }
 
                 if (cooldownactive && ActiveAbilities[i] != null)

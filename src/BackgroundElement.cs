@@ -6,7 +6,7 @@ namespace PELVENOR
     public class BackgroundElement : StaticObject
     {
         private Texture2D texture;
-        public BackgroundElement(Rectangle Hitbox, Texture2D texture) : base(Hitbox)
+        public BackgroundElement(Rectangle Hitbox, Texture2D texture) : base(Hitbox, false)
         {
             this.texture = texture;
 

@@ -61,9 +61,14 @@ namespace PELVENOR
         /// <summary>
         /// Checks if the given key is pressed. It also updates the existing timer, if the monitored key is pressed
         /// </summary>
-        public static bool Check(Keys input, Microsoft.Xna.Framework.GameTime gameTime)
+        public static bool Check(Keys input, Microsoft.Xna.Framework.GameTime gameTime = null)
         {
             bool isPressed = Keyboard.GetState().IsKeyDown(input);
+
+            if (!isPressed && input == monitoredKey && monitorTimer != null && monitorTimer.isActive)
+            {
+                if (KeyInterrupt != null) KeyInterrupt(iparam); else monitorTimer = null;
+            }
 
             // The timer advances only on frames where Check is called for the monitored key and
             // that key is held, so releasing the key pauses progress.

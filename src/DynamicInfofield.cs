@@ -45,12 +45,12 @@ namespace PELVENOR
             {
                 Hoveredanimation = true;
                 hovereffect.Update(g, true);
-                hovereffect.UpdatePosition(pos);
+                hovereffect.UpdatePosition(pos, 0f, Vector2.Zero);
                 return true;
             }
             else if(Hoveredanimation)
             {
-                hovereffect.UpdatePosition(pos);
+                hovereffect.UpdatePosition(pos, 0f, Vector2.Zero);
                 Hoveredanimation = hovereffect.Update(g, false);
                 return true;
             }

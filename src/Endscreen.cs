@@ -48,7 +48,7 @@ namespace PELVENOR
             // There is no edge detection here, so this triggers on every frame in which the key is
             // held.
             if (ControlManager.Check(ControlManager._MENU))
-                Menu.ToMainmenu();
+                Menu.ToMainmenu(0);
         }
         public void Draw(SpriteBatch spriteBatch)
         {

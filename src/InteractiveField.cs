@@ -14,7 +14,7 @@ namespace PELVENOR
         {
             // The hint sits offset pixels below the hitbox's top-left; Textcolor defaults to
             // black.
-            if (hintText != null) OptionalHint = new Hint("Press " + ControlManager._INTERACT.ToString()+" to " +hintText, new Point(Hitbox.X, Hitbox.Y + offset), Textcolor ?? Color.Black, function, parameter);
+            if (hintText != null) OptionalHint = new Hint("Press " + ControlManager._INTERACT.ToString()+" " +hintText, new Point(Hitbox.X, Hitbox.Y + offset), Textcolor ?? Color.Black, function, parameter);
         }
 
         /// <summary>

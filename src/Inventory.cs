@@ -51,9 +51,7 @@ namespace PELVENOR
                 // A string with no "#" makes contentsplit[1] throw, and the catch turns that into
                 // false.
                 string[] contentsplit = content.Split(new string[] { "#" }, StringSplitOptions.None);
-                // The leading "@" stays on the first ore id, so int.Parse fails for any saved
-                // string that has ore in it.
-                ContentRes = contentsplit[0].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                ContentRes = contentsplit[0].TrimStart('@').Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                 ContentCons = contentsplit[1].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                 // Adds straight to the lists, skipping the capacity check and the counters and
                 // monitor updates in AddResource, so ResourcesCounter and consumableCounter do not
@@ -308,7 +306,7 @@ namespace PELVENOR
             }
             else if (ControlManager.Check(ControlManager._PRIORITY))
             {
-                weakestFirst = !weakestFirst;
+                if (!isPressed) weakestFirst = !weakestFirst;
                 UpdateDisplay(true);
             }
             else

@@ -35,7 +35,7 @@ namespace PELVENOR
 
         public override string TooltipText()
         {
-            return "Repairs your hull by " + amount + "hp over 5s. CD: 5s";
+            return "Repairs your hull by " + amount + "hp over 10s. CD: 10s";
         }
     }
 }

@@ -45,7 +45,7 @@ namespace PELVENOR
         public override bool CheckTransaction(int Balance)
         {
             int currentupgrade = Spieler.stats.GetUpgradeLevel(toupgrade);
-            if (Upgrades.Price[(byte)toupgrade][currentupgrade] > Balance) return false;
+            if (Upgrades.Price[(byte)toupgrade][currentupgrade] > Balance || currentupgrade >= Upgrades.maxupgrade - 1) return false;
             return true;
         }
 
@@ -69,6 +69,8 @@ namespace PELVENOR
             temp -= price;
             return (int)temp;
         }
+
+        public override string GetDescription(int argument) { return ""; }
     }
 
     public class MineralStore : StoreFunctionElement

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -374,7 +373,7 @@ namespace PELVENOR
             RecBarCur = new Rectangle(RecBarMax.X,RecBarMax.Y,(int)(RecBarMax.Width*StatValuecur/StatValuemax),RecBarMax.Height);
 
             // The price is indexed by the current level, the cost of the next step.
-            if(Upgrades.Price[(int)toupgrade][ActiveStore.GetUpgradeLevel(toupgrade)]>Balance)
+            if(!ActiveStore.CheckTransaction(Balance))
             {
                 ButtonBase.UpdateStatus(false,"inaccessible",ColorTextBase);
             }
