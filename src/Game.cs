@@ -180,7 +180,7 @@ namespace PELVENOR
                 if(hud.introActive == false)
                 {
                     introActive = false;
-                    gameObjects.Add(player);
+                    gameObjects.Insert(gameObjects.IndexOf(hud), player);
                     AssetManager.Instance.music["background"].Play();
                 }
 
