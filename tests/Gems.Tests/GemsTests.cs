@@ -153,6 +153,21 @@ namespace PELVENOR.Tests
         }
 
         [Fact]
+        public void Tutorial_HintsFollowTheWayOutAndBack()
+        {
+            Tutorial();
+            var start = Current.map.startposition;
+            var hints = new System.Collections.Generic.List<string>();
+            foreach (var distance in new[] { 400, 700, 1200, 1600, 2900, 2000, 1400, 1100 })
+            {
+                Player.Position = new Vector2(start.X + distance, start.Y);
+                Frames(game, 40); // half a second between two hints
+                hints.Add(Get<object>(Current, "tutorialstate").ToString());
+            }
+            Assert.Equal(new[] { "Time", "Walker", "Jump", "Shield", "Coins", "Hearts", "Exit", "None" }, hints);
+        }
+
+        [Fact]
         public void StandingStill_FreezesTime()
         {
             Tutorial();
