@@ -25,9 +25,7 @@ namespace SFML.Graphics
 
         public static readonly Color White = new Color(255, 255, 255);
         public static readonly Color Black = new Color(0, 0, 0);
-        public static readonly Color Red = new Color(255, 0, 0);
         public static readonly Color Yellow = new Color(255, 255, 0);
-        public static readonly Color Transparent = new Color(0, 0, 0, 0);
     }
 
     [StructLayout(LayoutKind.Sequential)]
@@ -198,7 +196,6 @@ namespace SFML.Graphics
         [DllImport(Native.Lib)] private static extern void sfText_setScale(IntPtr text, Vector2f scale);
         [DllImport(Native.Lib)] private static extern void sfText_setOrigin(IntPtr text, Vector2f origin);
         [DllImport(Native.Lib)] private static extern FloatRect sfText_getLocalBounds(IntPtr text);
-        [DllImport(Native.Lib)] private static extern FloatRect sfText_getGlobalBounds(IntPtr text);
 
         internal readonly IntPtr Handle = Native.Made(sfText_create(), "text");
         private readonly Font font;
@@ -221,7 +218,6 @@ namespace SFML.Graphics
         public Color OutlineColor { get => outlineColor; set { outlineColor = value; sfText_setOutlineColor(Handle, value); } }
         public float OutlineThickness { get => outlineThickness; set { outlineThickness = value; sfText_setOutlineThickness(Handle, value); } }
         public FloatRect GetLocalBounds() => sfText_getLocalBounds(Handle);
-        public FloatRect GetGlobalBounds() => sfText_getGlobalBounds(Handle);
 
         private protected override void SetPosition(Vector2f value) => sfText_setPosition(Handle, value);
         private protected override void SetScale(Vector2f value) => sfText_setScale(Handle, value);

@@ -36,10 +36,6 @@ namespace SFML.Window
             Unknown = -1, A = 0, D = 3, S = 18, W = 22, Escape = 36, Space = 57, Enter = 58,
             Left = 71, Right = 72, Up = 73, Down = 74, KeyCount = 101,
         }
-
-        [DllImport("libcsfml-window.so.2.5")] private static extern int sfKeyboard_isKeyPressed(Key key);
-
-        public static bool IsKeyPressed(Key key) => sfKeyboard_isKeyPressed(key) != 0;
     }
 
     /// <summary>The event union of CSFML (sfEvent, 24 bytes); only the fields read here.</summary>
