@@ -71,7 +71,7 @@ namespace PELVENOR
             }
 
             // The timer advances only on frames where Check is called for the monitored key and
-            // that key is held, so releasing the key pauses progress.
+            // that key is held; releasing it calls the interrupt above, or drops the timer if none.
             if (monitorTimer != null & isPressed && input == monitoredKey)
             {
                 monitorTimer.Update(gameTime);

@@ -85,7 +85,5 @@ namespace SFML.Audio
             sfMusic_stop(handle);
             sfMusic_play(handle);
         }
-
-        public void Stop() => sfMusic_stop(handle);
     }
 }

@@ -129,18 +129,14 @@ namespace SFML.Graphics
 
     public interface Drawable { }
 
-    /// <summary>Position, scale and origin, kept here and handed to the native object on every change.</summary>
+    /// <summary>The position, kept here and handed to the native object on every change.</summary>
     public abstract class Transformable
     {
-        private Vector2f position, origin, scale = new Vector2f(1, 1);
+        private Vector2f position;
 
         public Vector2f Position { get => position; set { position = value; SetPosition(value); } }
-        public Vector2f Scale { get => scale; set { scale = value; SetScale(value); } }
-        public Vector2f Origin { get => origin; set { origin = value; SetOrigin(value); } }
 
         private protected abstract void SetPosition(Vector2f value);
-        private protected abstract void SetScale(Vector2f value);
-        private protected abstract void SetOrigin(Vector2f value);
     }
 
     public class Sprite : Transformable, Drawable
@@ -159,6 +155,7 @@ namespace SFML.Graphics
         internal readonly IntPtr Handle = Native.Made(sfSprite_create(), "sprite");
         private Texture texture;
         private Color color = Color.White;
+        private Vector2f origin, scale = new Vector2f(1, 1);
 
         public Sprite(Texture texture)
         {
@@ -175,12 +172,12 @@ namespace SFML.Graphics
         public Texture Texture { get => texture; set { texture = value; sfSprite_setTexture(Handle, value.Handle, 0); } }
         public IntRect TextureRect { get => sfSprite_getTextureRect(Handle); set => sfSprite_setTextureRect(Handle, value); }
         public Color Color { get => color; set { color = value; sfSprite_setColor(Handle, value); } }
+        public Vector2f Scale { get => scale; set { scale = value; sfSprite_setScale(Handle, value); } }
+        public Vector2f Origin { get => origin; set { origin = value; sfSprite_setOrigin(Handle, value); } }
         public FloatRect GetLocalBounds() => sfSprite_getLocalBounds(Handle);
         public FloatRect GetGlobalBounds() => sfSprite_getGlobalBounds(Handle);
 
         private protected override void SetPosition(Vector2f value) => sfSprite_setPosition(Handle, value);
-        private protected override void SetScale(Vector2f value) => sfSprite_setScale(Handle, value);
-        private protected override void SetOrigin(Vector2f value) => sfSprite_setOrigin(Handle, value);
     }
 
     public class Text : Transformable, Drawable
@@ -193,14 +190,11 @@ namespace SFML.Graphics
         [DllImport(Native.Lib)] private static extern void sfText_setOutlineColor(IntPtr text, Color color);
         [DllImport(Native.Lib)] private static extern void sfText_setOutlineThickness(IntPtr text, float thickness);
         [DllImport(Native.Lib)] private static extern void sfText_setPosition(IntPtr text, Vector2f position);
-        [DllImport(Native.Lib)] private static extern void sfText_setScale(IntPtr text, Vector2f scale);
-        [DllImport(Native.Lib)] private static extern void sfText_setOrigin(IntPtr text, Vector2f origin);
         [DllImport(Native.Lib)] private static extern FloatRect sfText_getLocalBounds(IntPtr text);
 
         internal readonly IntPtr Handle = Native.Made(sfText_create(), "text");
         private readonly Font font;
         private string displayedString;
-        private uint characterSize;
         private Color fillColor = Color.White, outlineColor = Color.Black;
         private float outlineThickness;
 
@@ -209,19 +203,16 @@ namespace SFML.Graphics
             this.font = font;
             sfText_setFont(Handle, font.Handle);
             DisplayedString = str;
-            CharacterSize = characterSize;
+            sfText_setCharacterSize(Handle, characterSize);
         }
 
         public string DisplayedString { get => displayedString; set { displayedString = value; sfText_setUnicodeString(Handle, Native.Utf32(value)); } }
-        public uint CharacterSize { get => characterSize; set { characterSize = value; sfText_setCharacterSize(Handle, value); } }
         public Color FillColor { get => fillColor; set { fillColor = value; sfText_setFillColor(Handle, value); } }
         public Color OutlineColor { get => outlineColor; set { outlineColor = value; sfText_setOutlineColor(Handle, value); } }
         public float OutlineThickness { get => outlineThickness; set { outlineThickness = value; sfText_setOutlineThickness(Handle, value); } }
         public FloatRect GetLocalBounds() => sfText_getLocalBounds(Handle);
 
         private protected override void SetPosition(Vector2f value) => sfText_setPosition(Handle, value);
-        private protected override void SetScale(Vector2f value) => sfText_setScale(Handle, value);
-        private protected override void SetOrigin(Vector2f value) => sfText_setOrigin(Handle, value);
     }
 
     public class RectangleShape : Transformable, Drawable
@@ -232,8 +223,6 @@ namespace SFML.Graphics
         [DllImport(Native.Lib)] private static extern void sfRectangleShape_setOutlineColor(IntPtr shape, Color color);
         [DllImport(Native.Lib)] private static extern void sfRectangleShape_setOutlineThickness(IntPtr shape, float thickness);
         [DllImport(Native.Lib)] private static extern void sfRectangleShape_setPosition(IntPtr shape, Vector2f position);
-        [DllImport(Native.Lib)] private static extern void sfRectangleShape_setScale(IntPtr shape, Vector2f scale);
-        [DllImport(Native.Lib)] private static extern void sfRectangleShape_setOrigin(IntPtr shape, Vector2f origin);
 
         internal readonly IntPtr Handle = Native.Made(sfRectangleShape_create(), "rectangle shape");
         private Vector2f size;
@@ -251,8 +240,6 @@ namespace SFML.Graphics
         public float OutlineThickness { get => outlineThickness; set { outlineThickness = value; sfRectangleShape_setOutlineThickness(Handle, value); } }
 
         private protected override void SetPosition(Vector2f value) => sfRectangleShape_setPosition(Handle, value);
-        private protected override void SetScale(Vector2f value) => sfRectangleShape_setScale(Handle, value);
-        private protected override void SetOrigin(Vector2f value) => sfRectangleShape_setOrigin(Handle, value);
     }
 
     public class View

@@ -19,8 +19,6 @@ namespace SFML.System
         public static Vector2f operator -(Vector2f a, Vector2f b) => new Vector2f(a.X - b.X, a.Y - b.Y);
         public static Vector2f operator *(Vector2f a, float f) => new Vector2f(a.X * f, a.Y * f);
         public static Vector2f operator *(float f, Vector2f a) => new Vector2f(a.X * f, a.Y * f);
-
-        public override string ToString() => $"[Vector2f] X({X}) Y({Y})";
     }
 
     [StructLayout(LayoutKind.Sequential)]

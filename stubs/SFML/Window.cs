@@ -33,8 +33,8 @@ namespace SFML.Window
         /// <summary>CSFML's sfKeyCode numbering.</summary>
         public enum Key
         {
-            Unknown = -1, A = 0, D = 3, S = 18, W = 22, Escape = 36, Space = 57, Enter = 58,
-            Left = 71, Right = 72, Up = 73, Down = 74, KeyCount = 101,
+            Unknown = -1, A = 0, D = 3, S = 18, W = 22, Space = 57, Enter = 58,
+            Left = 71, Right = 72, Up = 73, KeyCount = 101,
         }
     }
 
