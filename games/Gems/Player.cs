@@ -79,6 +79,9 @@ namespace PELVENOR
             }
 
             velocity.X = keys.IsKeyDown(Keys.A) ? -speed : keys.IsKeyDown(Keys.D) ? speed : 0f;
+            // Standing on the ground gives both jumps back; while a jump still rises it does not.
+            if (isgrounded && velocity.Y >= 0)
+                jumps = 0;
             if (keys.IsKeyDown(Keys.W) && lastkeys.IsKeyUp(Keys.W) && jumps < 2)
             {
                 velocity.Y = -jumpspeed;
@@ -102,7 +105,7 @@ namespace PELVENOR
             animationmanager.Update(gametime, Animationstate);
             if (Invulnerable)
                 animationmanager.PlayBlinkAnimation(gametime, true);
-            color = colorswitch ? Color.LightSkyBlue : Color.White;
+            color = Invulnerable && colorswitch ? Color.LightSkyBlue : Color.White;
 
             base.Update(gametime);
         }

@@ -150,6 +150,8 @@ namespace PELVENOR.Tests
             Assert.True(Player.isgrounded);
             Frames(game, 1);
             Assert.Equal(Player.State.Idle, Player.Animationstate);
+            Press(Keys.W);
+            Assert.True(Player.velocity.Y < 0); // landing gives the jumps back
         }
 
         [Fact]
@@ -197,6 +199,12 @@ namespace PELVENOR.Tests
             Assert.Equal(10 + 4, Current.Score);
             Assert.Equal(5, Player.Lives);
             Assert.True(Player.Invulnerable);
+            bool tinted = false;
+            Move(400, () => { tinted |= Get<Color>(Player, "color") != Color.White; return !Player.Invulnerable; });
+            Assert.True(tinted); // the shield blinks
+            Player.colorswitch = true; // it ends on a tinted frame
+            Move(2);
+            Assert.Equal(Color.White, Get<Color>(Player, "color"));
         }
 
         [Fact]
