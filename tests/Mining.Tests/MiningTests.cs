@@ -79,6 +79,9 @@ namespace PELVENOR.Tests
         {
             Click(NewGame);
             Assert.True(Game1.GameLoaded);
+            // The surface has random holes: plain soil along the start keeps the ground flat.
+            for (int x = 1; x < 7; x++)
+                World.WorldMap[x][zeroline] = new Soil(new Rectangle(x * 100, zeroline * 100, 100, 100));
             Frames(game, 60);
         }
 
