@@ -87,8 +87,10 @@ namespace PELVENOR
         /// </summary>
         public static void AddPossibleConsumable(Consumables selected)
         {
-            // Replaces any item already in that base type's slot.
+            // Replaces any item already in that base type's slot, and stops a fade-out that would
+            // empty it.
             ActiveAbilities[(byte)selected.baseType] = selected;
+            todestroy[(byte)selected.baseType] = false;
             // A fade-in is started only for a slot that is currently hidden. A slot that is
             // already shown just swaps content.
             if (fadingAnimation[(byte)selected.baseType] == 0)
@@ -118,8 +120,9 @@ namespace PELVENOR
                     stillfading--;
                 }
             }
-            else
+            else if (ActiveAbilities[i] != null)
             {
+                // Only a filled slot fades in; an empty one stays hidden at 0.
                 if (fadingAnimation[i] < 1)
                 {
                     stillfading++;

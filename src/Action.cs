@@ -49,8 +49,8 @@ namespace PELVENOR
             cpos = cpos + delta;
             Unit.ChangePosition(cpos);
             // Passing the end point on either axis snaps the unit to end, so overshoot never
-            // remains visible.
-            if ((start.X < end.X && end.X < cpos.X) || (start.X > end.X && end.X > cpos.X) || (start.Y < end.Y && end.Y < cpos.Y) || (start.Y > end.Y && end.Y > cpos.Y))
+            // remains visible; a move with no distance ends at once.
+            if (start == end || (start.X < end.X && end.X < cpos.X) || (start.X > end.X && end.X > cpos.X) || (start.Y < end.Y && end.Y < cpos.Y) || (start.Y > end.Y && end.Y > cpos.Y))
             {
                 Unit.ChangePosition(end);
                 Finished = true;

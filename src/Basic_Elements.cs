@@ -48,15 +48,14 @@ namespace PELVENOR
 
             Texture2D texture = new Texture2D(Game1.graphics.GraphicsDevice,
                 (int)totalsize.X, (int)totalsize.Y);
-            // The array is indexed as data[column][row], but SetMuster writes it out column by
-            // column into a texture that is laid out row by row. This is only correct when the
-            // shape is symmetric or square.
-            Color[][] data = new Color[width][];
+            // The array is indexed as data[row][column], the order in which SetMuster writes it
+            // into the texture.
+            Color[][] data = new Color[height][];
 
-            for (int i = 0; i < width; i++)
+            for (int i = 0; i < height; i++)
             {
-                data[i] = new Color[height];
-                for (int x = 0; x < height; x++)
+                data[i] = new Color[width];
+                for (int x = 0; x < width; x++)
                 {
                     data[i][x] = color;
                 }
@@ -64,19 +63,20 @@ namespace PELVENOR
 
             for (int i = 0; i < width; i++)
             {
-                data[i][0] = Bordercolor;
-                data[i][height - 1] = Bordercolor;
+                data[0][i] = Bordercolor;
+                data[height - 1][i] = Bordercolor;
             }
             for (int i = 0; i < height; i++)
             {
-                data[0][i] = Bordercolor;
-                data[width - 1][i] = Bordercolor;
+                data[i][0] = Bordercolor;
+                data[i][width - 1] = Bordercolor;
             }
             return SetMuster(totalsize, data);
         }
 
         /// <summary>
-        /// Flattens a jagged pattern in outer-then-inner order. The pattern must hold exactly
+        /// Flattens a jagged pattern in outer-then-inner order, so the outer index is the row of
+        /// the texture and the inner one the column. The pattern must hold exactly
         /// size.X*size.Y colours, or the index overflows the array or leaves unset pixels at the
         /// end.
         /// </summary>
@@ -107,10 +107,11 @@ namespace PELVENOR
             double xup = 0;
             int start = (int)size.X / 2;
 
-            Color[][] muster = new Color[(int)size.X][];
-            for (int i = 0; i < (int)size.X; i++)
+            // One entry per row, each as wide as the triangle.
+            Color[][] muster = new Color[(int)size.Y][];
+            for (int i = 0; i < (int)size.Y; i++)
             {
-                muster[i] = new Color[(int)size.Y];
+                muster[i] = new Color[(int)size.X];
             }
 
             for (int i = 0; i < muster.Length; i++)
@@ -123,8 +124,7 @@ namespace PELVENOR
                 }
                 for (int j = 0; j < muster[i].Length; j++)
                 {
-                    // The inner index is compared against size.X, so only the first size.X entries
-                    // can be coloured.
+                    // The inner index is the column, filled between start and its mirror.
                     if (j > start && j < (size.X - start))
                     {
                         muster[i][j] = color;

@@ -50,14 +50,15 @@ namespace PELVENOR
         readonly bool dev_showhover = false;
 
         /// <summary>
-        /// Moves the base element and the hover highlight to the new position and returns the old
-        /// top-left corner. The click highlight is not moved and stays where it was created.
+        /// Moves the base element and the hover and click highlights to the new position and
+        /// returns the old top-left corner.
         /// </summary>
         public Vector2 UpdatePosition(Vector2 newpos)
         {
             Vector2 temp = new Vector2(texture.Measures.X, texture.Measures.Y);
             texture.UpdatePosition(newpos, 0f, Vector2.Zero);
             hovereffect.UpdatePosition(newpos, 0f, Vector2.Zero);
+            clickedEffect.UpdatePosition(newpos, 0f, Vector2.Zero);
             return temp;
         }
 
@@ -153,10 +154,10 @@ namespace PELVENOR
                 }
                 else
                 {
-                    // isinside is only set to true on a click. Until then, Hoverfunction fires on
-                    // every frame the pointer hovers.
+                    // Hoverfunction fires once when the pointer enters.
                     if (!isinside && Hoverfunction != null)
                         Hoverfunction.Invoke(function);
+                    isinside = true;
                     if (!hoverednotclicked)
                     {//button has been clicked
                         if (dev_showhover)

@@ -92,14 +92,14 @@ namespace PELVENOR
         {
             if (active)
             {
-                remainingcooldown -= gameTime.ElapsedGameTime.Milliseconds;
+                remainingcooldown -= gameTime.ElapsedGameTime.TotalMilliseconds;
                 // The cooldown goes inactive only once the time drops strictly below zero, and
                 // nothing resets it.
                 if (remainingcooldown < 0)
                     active = false;
                 if (durationactive)
                 {
-                    remainingduration -= gameTime.ElapsedGameTime.Milliseconds;
+                    remainingduration -= gameTime.ElapsedGameTime.TotalMilliseconds;
                     // At most one tick fires per update, so a long frame can delay ticks rather
                     // than firing several at once.
                     if (remainingduration / tickrate < remainingticks)

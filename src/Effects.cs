@@ -183,7 +183,7 @@ namespace PELVENOR
                 {
                     double s = gameTime.ElapsedGameTime.Milliseconds;
                     progress -= animationspeed * s;
-                    if (progress < 0)
+                    if (progress <= 0)
                     {
                         progress = 0;
                         return false;

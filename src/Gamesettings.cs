@@ -54,7 +54,7 @@ namespace PELVENOR
             }
             // At the last entry the right button is disabled so the index cannot pass the table
             // end.
-            if (Game1.Resolution[i].Length - 1 == Game1.selectedResolution) Menu.Pages[1].ButtonsRight[i].UpdateStatus(false);
+            if (Game1.Resolution[0].Length - 1 == Game1.selectedResolution) Menu.Pages[1].ButtonsRight[i].UpdateStatus(false);
             // Shows the pair as width x height, for example 1280x720.
             Menu.Pages[1].Infofields[Menu.Pages[1].Optionindizes[i]].AlterText(Game1.Resolution[0][Game1.selectedResolution] + "x" + Game1.Resolution[1][Game1.selectedResolution], Color.White);
             gameref.SaveSettings();

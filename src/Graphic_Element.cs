@@ -24,6 +24,8 @@ namespace PELVENOR
         protected SpriteBatch Spriteobj;
         protected float angle = 0;
         protected Vector2 angleorigin = new Vector2(0, 0);
+        /// <summary>One state for every clipped draw, instead of a new one on each call.</summary>
+        protected static readonly RasterizerState ScissorState = new RasterizerState { ScissorTestEnable = true };
 
         /// <summary>
         /// Each element makes its own SpriteBatch and a pixel copy of the texture, so it requires
@@ -145,7 +147,7 @@ namespace PELVENOR
             //if the target area is smaller than the screen itself
             if (visibleArea.HasValue)
             {
-                rasterizerState = new RasterizerState { ScissorTestEnable = true };
+                rasterizerState = ScissorState;
                 spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend, null, null, rasterizerState);
                 // The scissor is saved and restored after the draw so later draws are not clipped.
                 currentScissorRect = Spriteobj.GraphicsDevice.ScissorRectangle;
@@ -153,8 +155,9 @@ namespace PELVENOR
             }
             float a = ((float)transp / 100);
 
+            // The visible area only clips through the scissor; the whole texture is drawn.
             spriteBatch.Draw(Texture,
-                measures, visibleArea,
+                measures, null,
                 Color.White * a,
                 angle, angleorigin, SpriteEffects.None, 0f);
             if (visibleArea.HasValue)

@@ -67,14 +67,11 @@ namespace PELVENOR
         /// <param name="Interacted">Telling the object if it is in interactable/visualable range.</param>
         public void Update(bool Interacted = true)
         {
-            // While disabled the stored flag is left untouched, but the local argument still gates
-            // the action below.
+            // While disabled the stored flag is left untouched and the action below is blocked.
             if (!disabled)
                 this.Interacted = Interacted;
 
-            // Uses the parameter, not the field, so a disabled hint still fires its action when
-            // the caller reports it in range.
-            if (Interacted && OnInteraction != null)
+            if (!disabled && Interacted && OnInteraction != null)
             {
                 if (ControlManager.Check(ControlManager._INTERACT))
                 {

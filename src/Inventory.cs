@@ -53,13 +53,12 @@ namespace PELVENOR
                 string[] contentsplit = content.Split(new string[] { "#" }, StringSplitOptions.None);
                 ContentRes = contentsplit[0].TrimStart('@').Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                 ContentCons = contentsplit[1].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                // Adds straight to the lists, skipping the capacity check and the counters and
-                // monitor updates in AddResource, so ResourcesCounter and consumableCounter do not
-                // reflect loaded items.
+                // Adds through AddResource and AddConsumable, so the counters and the monitors see
+                // the loaded items.
                 foreach (string item in ContentRes)
-                    resources.Add(new Resource((Resource.Type)int.Parse(item)));
+                    AddResource(new Resource((Resource.Type)int.Parse(item)));
                 foreach (string item in ContentCons)
-                    consumableItems.Add(Consumables.newItem((Consumables.Consumable)int.Parse(item)));
+                    AddConsumable(Consumables.newItem((Consumables.Consumable)int.Parse(item)));
                 // Items parsed before a failure stay in the lists even when false is returned.
                 return true;
             }
@@ -149,7 +148,7 @@ namespace PELVENOR
                 {
                     resources.Add(newResource);
                     ResourcesCounter[(byte)newResource.cResource]++;
-                    if (ResourceMonitor.Set) ResourceMonitor.UpdateText((byte)newResource.cResource, Enum.GetName(typeof(Resource.Type), newResource.cResource) + " x " + ResourcesCounter[(byte)newResource.cResource]);
+                    if (isMonitored && ResourceMonitor.Set) ResourceMonitor.UpdateText((byte)newResource.cResource, Enum.GetName(typeof(Resource.Type), newResource.cResource) + " x " + ResourcesCounter[(byte)newResource.cResource]);
                 }
             }
             return true;
@@ -194,9 +193,11 @@ namespace PELVENOR
         public void EmtyResources()
         {
             resources.Clear();
-            // A fresh counter array resets every count to zero. The resource monitor text is not
-            // refreshed here.
+            // A fresh counter array resets every count to zero, and the resource monitor shows it.
             ResourcesCounter = new int[Enum.GetNames(typeof(Resource.Type)).Length];
+            if (isMonitored && ResourceMonitor.Set)
+                for (int i = 0; i < ResourcesCounter.Length; i++)
+                    ResourceMonitor.UpdateText((byte)i, Enum.GetName(typeof(Resource.Type), i) + " x 0");
         }
 
         /// <summary>

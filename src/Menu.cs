@@ -54,6 +54,7 @@ namespace PELVENOR
 
         public static void ToMainmenu(int i)
         {
+            currentmenupage = 0;
             Game1.GameLoaded = false;
             Game1.Paused = false;
             Game1.GameOver = false;
@@ -67,7 +68,7 @@ namespace PELVENOR
             // Pages.Count is at least 0, so a value cannot be both at least Count and below -1;
             // this check never throws.
             if (pagenr >= Pages.Count && pagenr < -1) throw new ArgumentException("Invalid reference on pagenr.");
-            // -1 leaves the main menu while currentmenupage still holds -1.
+            // -1 leaves the main menu; ToMainmenu shows page 0 again.
             if (pagenr == -1) InMainMenu_ = false;
             currentmenupage = pagenr;
         }

@@ -84,8 +84,7 @@ namespace PELVENOR
         }
 
         /// <summary>
-        /// This constructor leaves Info and Impressum null, but Draw calls Impressum.Draw without a
-        /// null check.
+        /// This constructor leaves Info and Impressum null, and Draw skips them.
         /// </summary>
         public Menupage(Texture2D Menutexture, Vector2 pospercent, Color Textcolor, string Text = null, bool enableinfo = false)
         {
@@ -125,19 +124,16 @@ namespace PELVENOR
             Graphic_Element def = new Text_Element(r_Button, text, Color.White, T_Default_def, Gamesettings.MenuFont, 0, true, true, true);
             Graphic_Element hov = new Text_Element(r_Button, text, Color.Black, T_Default_hov, Gamesettings.MenuFont, 0, true, true, true);
 
-            // Only pages with an info panel store the Button itself, so on other pages the text
-            // and layout are built but no button appears.
+            // Only pages with an info panel keep an info image and show it on hover.
             if (Infofield != null)
-            {
                 // Added even when null, so that Infoimages stays aligned by position with the
                 // buttons on this page.
                 Infoimages.Add(Infoimage);
-                if (Infoimage != null)
-                    Buttons.Add(new Button(functionnr, def, hov, hov, function, enabled, AlterInfoField));
-                else
-                    Buttons.Add(new Button(functionnr, def, hov, hov, function, enabled));
-                ButtonBackground.Add(new Graphic_Element(new Rectangle(def.Measures.X - 2, def.Measures.Y - 2, def.Measures.Width + 4, def.Measures.Height + 4), def.Texture));
-            }
+            if (Infofield != null && Infoimage != null)
+                Buttons.Add(new Button(functionnr, def, hov, hov, function, enabled, AlterInfoField));
+            else
+                Buttons.Add(new Button(functionnr, def, hov, hov, function, enabled));
+            ButtonBackground.Add(new Graphic_Element(new Rectangle(def.Measures.X - 2, def.Measures.Y - 2, def.Measures.Width + 4, def.Measures.Height + 4), def.Texture));
             // Each button moves the next one down by 15% of the screen height.
             CurrentButtonPos += (int)(.15 * Gamesettings.Resolution.Height);
         }
@@ -232,7 +228,8 @@ namespace PELVENOR
         {
             // Draw order sets layering: backgrounds go under buttons, and the option fields are
             // drawn last, on top.
-            Impressum.Draw(100);
+            if (Impressum != null)
+                Impressum.Draw(100);
 
             if (Title != null)
                 Title.Draw(100);

@@ -107,7 +107,7 @@ namespace PELVENOR
             if (finished)
                 return;
             if (texture != null)
-                spriteBatch.Draw(texture, new Rectangle((int)origin.X, (int)origin.Y, texture.Width, texture.Height), Color.White * fade);
+                spriteBatch.Draw(texture, new Rectangle((int)origin.X, (int)origin.Y, (int)(texture.Width * scale), (int)(texture.Height * scale)), Color.White * fade);
             else
                 spriteBatch.DrawString(Gamesettings.EffectFont, text, origin, textColor * fade, 0, Vector2.Zero, scale, SpriteEffects.None, 0);
         }

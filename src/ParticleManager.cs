@@ -172,10 +172,11 @@ namespace PELVENOR
                 Generate(gameTime);
             for (int i = 0; i < particles.Count; i++)
             {
-                // Updates each particle before checking whether it has finished.
+                // Updates each particle before checking whether it has finished; after a removal
+                // the next particle moves into index i and is taken next.
                 particles[i].Update(gameTime);
                 if (particles[i].finished)
-                    particles.RemoveAt(i);
+                    particles.RemoveAt(i--);
             }
         }
         /// <summary>

@@ -103,7 +103,7 @@ namespace PELVENOR
 
                 // While drilling, fuel is used at the fixed rate 4, no matter how fast the move
                 // is.
-                stats.Consumption(gameTime, 4);
+                isDead = stats.Consumption(gameTime, 4);
             }
 
             if (!isDead) inventory.UpdateConsumables(gameTime, this, world);
@@ -398,7 +398,7 @@ namespace PELVENOR
                 hasCollided = collidedTopBot;
                 // Momentum is set to the gap that is left, which is zero or negative, so the move
                 // ends where the block edge is.
-                Momentum.Y = Hitbox.Top - world.WorldMap[Object.X][Object.Y].Hitbox.Bottom;
+                Momentum.Y = world.WorldMap[Object.X][Object.Y].Hitbox.Bottom - Hitbox.Top;
             }
             if (IsTouchingBottom(world.WorldMap[Object.X][Object.Y].Hitbox))
             {
@@ -410,7 +410,7 @@ namespace PELVENOR
                 // from before so it can be compared.
                 if (stats.currentHealth < hpBuffer) collision.AddOne();
                 hpBuffer = stats.currentHealth;
-                Momentum.Y = Hitbox.Bottom - world.WorldMap[Object.X][Object.Y].Hitbox.Top;
+                Momentum.Y = world.WorldMap[Object.X][Object.Y].Hitbox.Top - Hitbox.Bottom;
             }
             if (IsTouchingLeft(world.WorldMap[Object.X][Object.Y].Hitbox))
             {

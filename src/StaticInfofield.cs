@@ -23,7 +23,7 @@ namespace PELVENOR
         {
             if (basetexture != null)
             {
-                if (hovertexture == null && Hovertext != null) this.basetexture = new Text_Element(basetexture.Measures, Hovertext, Textcolor, basetexture.Texture, Gamesettings.MenuFont, 0, inboundary, centerver, centerhor);
+                if (hovertexture == null && Hovertext != null) this.basetexture = new Text_Element(basetexture.Measures, Hovertext, Textcolor, basetexture.Texture, font ?? Gamesettings.MenuFont, 0, inboundary, centerver, centerhor);
                 else this.basetexture = basetexture.Copy();
             }
 

@@ -102,9 +102,8 @@ namespace PELVENOR
 
         public override double GetCurrentValue()
         {
-            // Unit holds the consumable count the first time items are there and is not reset
-            // afterwards.
-            if (Spieler.inventory.consumableItems.Count > 0) this.Unit = " [+" + Spieler.inventory.consumableItems.Count + " Items]";
+            // Unit holds the consumable count while items are there, and "Units" otherwise.
+            this.Unit = Spieler.inventory.consumableItems.Count > 0 ? " [+" + Spieler.inventory.consumableItems.Count + " Items]" : "Units";
 
             return Spieler.inventory.resources.Count + Spieler.inventory.consumableItems.Count;
         }

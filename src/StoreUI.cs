@@ -384,7 +384,8 @@ namespace PELVENOR
         }
         /// <summary>
         /// Steps run in order: the store records the item, the balance is charged, this row's count
-        /// text is refreshed, then every buy button is checked again because the balance changed.
+        /// text is refreshed, then every buy button and the base button are checked again because
+        /// the balance changed.
         /// </summary>
         private static void BuyItem(int itemvalue)
         {
@@ -394,7 +395,8 @@ namespace PELVENOR
             GEItemInfo[itemvalue].AlterText(ActiveStore.GetDescription(types[itemvalue])+" Cost: "+Consumables.price[(int)types[itemvalue]]+" Owned: "+ActiveStore.GetItemCount(types[itemvalue]),Color.Black,true,false,false);
 
             UpdatePurchaseStatus();
-
+            if(!ActiveStore.CheckTransaction(Balance))
+                ButtonBase.UpdateStatus(false,"inaccessible",ColorTextBase);
         }
 
         /// <summary>
@@ -511,8 +513,8 @@ namespace PELVENOR
               else
                 ButtonBase.UpdateStatus(false,"inaccessible",ColorTextBase);
 
-                // The gadget store has no buy rows to update.
-                if( !(ActiveStore.Type==Store.Storetype.GadgetStore))
+                // The gadget and mineral stores have no buy rows to update.
+                if( !(ActiveStore.Type==Store.Storetype.GadgetStore || ActiveStore.Type==Store.Storetype.MineralStore))
                     UpdatePurchaseStatus();
             }
 
@@ -564,6 +566,8 @@ namespace PELVENOR
 
                 if(ActiveStore.Type==Store.Storetype.GadgetStore)
                     Reload();
+                else if(ActiveStore.Type!=Store.Storetype.MineralStore)
+                    UpdatePurchaseStatus();
             }
             
         }

@@ -64,16 +64,18 @@ namespace PELVENOR
                 // that, then stepped back to the nearest space.
                 int idealamountofchars = Text.Length / linecount;
 
-                for (int i = idealamountofchars + 2; i < Text.Length; i += idealamountofchars + 2)
+                for (int i = idealamountofchars + 2, lastbreak = 0; i < Text.Length; i += idealamountofchars + 2)
                 {
+                    int start = i;
                     while (Text[i] != ' ')
                     {
                         i--;
 
-                        // When no space is found, the newline goes in at index 0 rather than
-                        // splitting a word.
-                        if (i == 0)
+                        // When no space follows the last break, the word is split where the search
+                        // started.
+                        if (i <= lastbreak)
                         {
+                            i = start;
                             break;
                         }
                     }
@@ -81,6 +83,7 @@ namespace PELVENOR
                     // Each inserted newline makes the text one longer; the next search starts from
                     // the shifted index.
                     Text = Text.Insert(i, "\n");
+                    lastbreak = i + 1;
                 }
 
             }
@@ -133,7 +136,7 @@ namespace PELVENOR
             Textcolor = newTextColor;
 
             // calculates line-splits and alignment of the text within the rectangle
-            if (inboundary)
+            if (this.inboundary)
             {
                 Adapttexttosize();
                 Textalignment();
@@ -206,7 +209,7 @@ namespace PELVENOR
             // rectangle is put back afterwards.
             if (visibleArea != null)
             {
-                rasterizerState = new RasterizerState { ScissorTestEnable = true };
+                rasterizerState = ScissorState;
 
                 spriteBatch.End();
                 spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend, null, null, rasterizerState);

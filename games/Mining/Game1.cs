@@ -171,13 +171,7 @@ namespace PELVENOR
             player.stats.currentFuel = double.Parse(values["fuel"], CultureInfo.InvariantCulture);
             var position = values["position"].Split(',').Select(int.Parse).ToArray();
             player.ChangePosition(new Vector2(position[0], position[1]));
-            // Parsed into a spare inventory, then added one by one, so that the counters behind Q, W, E and the monitors see every item.
-            var saved = new Inventory(int.MaxValue, false);
-            saved.LoadInventory(values["inventory"]);
-            foreach (var resource in saved.resources)
-                player.inventory.AddResource(resource);
-            foreach (var item in saved.consumableItems)
-                player.inventory.AddConsumable(item);
+            player.inventory.LoadInventory(values["inventory"]);
         }
 
         public void SaveSettings()

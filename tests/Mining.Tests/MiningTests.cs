@@ -120,6 +120,47 @@ namespace PELVENOR.Tests
         }
 
         [Fact]
+        public void MenuParts_ButtonsHoverAndClick_PagesDrawAndReturn()
+        {
+            int hovers = 0;
+            var texture = Basic_Elements.CreateRectangle(new Vector2(10, 10), Color.White);
+            var button = new Button(0, "b", Color.Black, Color.Black, Color.Black, new Rectangle(0, 0, 10, 10), texture, texture, texture, i => { }, true, i => hovers++);
+            var frame = new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(16));
+            button.Hovered(frame, true, new Vector2(5, 5));
+            button.Hovered(frame, true, new Vector2(50, 5));
+            Assert.Equal(2, hovers); // once on entering, once on leaving
+            Assert.False(button.Hoveredanimation); // the short fade-out has ended
+            button.Hovered(frame, true, new Vector2(5, 5));
+            button.Hovered(frame, true, new Vector2(5, 5));
+            Assert.Equal(3, hovers);
+
+            bool clicked = false;
+            var page = new Menupage(new Rectangle(0, 0, 100, 100), Vector2.Zero, Color.Black, "");
+            page.AddButton("x", i => clicked = true, 0);
+            page.Update(frame, false, new Vector2(640, 324)); // a page without an info panel centres its buttons
+            Assert.True(clicked);
+            new Menupage(texture, Vector2.Zero, Color.Black).Draw();
+
+            Menu.ChangePage(-1);
+            Menu.ToMainmenu(0);
+            Frames(game, 1);
+            Assert.Equal(0, Static<int>(typeof(Menu), "currentmenupage"));
+        }
+
+        [Fact]
+        public void Shapes_AreLaidOutRowByRow()
+        {
+            var pixels = new Color[6 * 4];
+            Basic_Elements.CreateRectangleWithBorder(new Vector2(6, 4), Color.White, 1, Color.Black).GetData(pixels);
+            Assert.Equal(Color.Black, pixels[6]); // row 1, column 0: the left border
+            Assert.Equal(Color.White, pixels[7]);
+            pixels = new Color[8 * 4];
+            Basic_Elements.CreateTriangle(new Vector2(8, 4), Color.White).GetData(pixels);
+            Assert.Equal(Color.Transparent, pixels[3 * 8]); // the bottom row's left corner
+            Assert.Equal(Color.White, pixels[3 * 8 + 4]);
+        }
+
+        [Fact]
         public void Settings_ResolutionIsSaved_FullscreenToggles_BackReturns()
         {
             Click(Settings);
@@ -183,6 +224,17 @@ namespace PELVENOR.Tests
             Frames(game, 120);
             Assert.InRange(Player.Hitbox.Y, at.Y - 2, at.Y + 2);
             Assert.True(Player.stats.currentFuel < Player.stats.maxFuel);
+            // Climbing under a block stops flush against it, with no bounce back down.
+            for (int x = Player.Hitbox.Left / 100; x <= Player.Hitbox.Right / 100; x++)
+                World.WorldMap[x][zeroline - 2] = new Soil(new Rectangle(x * 100, (zeroline - 2) * 100, 100, 100));
+            Hold(Keys.Up);
+            for (int i = 0, last = Player.Hitbox.Top; i < 40; i++, last = Player.Hitbox.Top)
+            {
+                Frames(game, 1);
+                Assert.True(Player.Hitbox.Top <= last);
+            }
+            Assert.Equal((zeroline - 1) * 100, Player.Hitbox.Top);
+            Hold();
         }
 
         [Fact]
@@ -233,6 +285,14 @@ namespace PELVENOR.Tests
             Start();
             var field = (InteractiveField)World.WorldMap[7][zeroline - 1];
             Assert.Equal("Press I to enter the workshop!", Get<string>(Get<Text_Element>(Get<Hint>(field, "OptionalHint"), "HintVisual"), "baseText"));
+            // A word longer than a line is split instead of wrapping forever.
+            var visual = Get<Text_Element>(Get<Hint>(field, "OptionalHint"), "HintVisual");
+            Assert.True(System.Threading.Tasks.Task.Run(() => visual.AlterText("Press I to enter the gasstationworkshopmineralstore!", Color.Black, true, true, true)).Wait(5000));
+            Get<Hint>(field, "OptionalHint").disabled = true;
+            Teleport(710, 340);
+            Frames(game, 2);
+            HoldFor(Keys.I, 2);
+            Assert.False(Menu.InStore_);
         }
 
         [Fact]
@@ -246,11 +306,14 @@ namespace PELVENOR.Tests
             Assert.Equal(Player.stats.maxHealth, Player.stats.currentHealth);
             Assert.Equal(2000 - 30 * 6, StoreUI.Balance);
             CloseStore();
+            StoreUI.Balance = 1300;
             OpenStore(14);
             Click(StoreButton);
             Assert.Equal(Player.stats.maxFuel, Player.stats.currentFuel);
-            Assert.Equal(2000 - 30 * 6 - 60 * 3, StoreUI.Balance);
+            Assert.Equal(1300 - 60 * 3, StoreUI.Balance);
             var buy = Static<System.Collections.Generic.List<Button>>(typeof(StoreUI), "ButtonBuy");
+            Click(buy.First()); // the big can (1200$) is out of reach after the refill
+            Assert.Empty(Player.inventory.consumableItems);
             Click(buy.Last());
             Assert.Single(Player.inventory.consumableItems);
             CloseStore();
@@ -269,6 +332,10 @@ namespace PELVENOR.Tests
             Click(StoreButton);
             Assert.Equal(2000 + value, StoreUI.Balance);
             Assert.Empty(Player.inventory.resources);
+            CloseStore();
+            // Opened again, as in a program that has opened no store with buy rows yet.
+            typeof(StoreUI).GetField("types", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            OpenStore(21);
             CloseStore();
         }
 
@@ -315,6 +382,12 @@ namespace PELVENOR.Tests
             Assert.InRange(stats.currentHealth, 15, 25); // 5 hp a second
             HoldFor(Keys.E, 2);
             Assert.True(stats.shield);
+            // The last can is used, and a new one comes while its slot still fades out.
+            HoldFor(Keys.W, 2);
+            var can = Consumables.newItem(Consumables.Consumable.mediumfuelcan);
+            Player.inventory.AddConsumable(can);
+            Frames(game, 60);
+            Assert.Same(can, AbilityMonitor.ActiveAbilities[(int)Consumables.ConsumableTypes.fuelcan]);
         }
 
         [Fact]
