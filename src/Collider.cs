@@ -51,7 +51,7 @@ namespace PELVENOR
             }
             else if (bounds.Left < (other.bounds.Left + other.bounds.Width) && (bounds.Left + bounds.Width) > (other.bounds.Left + other.bounds.Width))
             {
-                overlap = other.bounds.Left - bounds.Left;
+                overlap = (other.bounds.Left + other.bounds.Width) - bounds.Left;
                 return true;
             }
 
@@ -67,14 +67,15 @@ namespace PELVENOR
         /// <returns>bool</returns>
         public bool overlapY(Collider other, out float overlap)
         {
-            if (bounds.Top > other.bounds.Top && (bounds.Top - bounds.Height) < other.bounds.Top)
+            // SFML's Y grows downward, so a box's bottom edge is Top + Height.
+            if (bounds.Top < other.bounds.Top && (bounds.Top + bounds.Height) > other.bounds.Top)
             {
                 overlap = other.bounds.Top - bounds.Top;
                 return true;
             }
-            else if (bounds.Top > (other.bounds.Top - other.bounds.Height) && (bounds.Top - bounds.Height) < (other.bounds.Top - other.bounds.Height))
+            else if (bounds.Top < (other.bounds.Top + other.bounds.Height) && (bounds.Top + bounds.Height) > (other.bounds.Top + other.bounds.Height))
             {
-                overlap = other.bounds.Top - bounds.Top;
+                overlap = (other.bounds.Top + other.bounds.Height) - bounds.Top;
                 return true;
             }
 

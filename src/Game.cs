@@ -404,11 +404,10 @@ namespace PELVENOR
                 if (!boss.defeated && enemy.collider.Intersects(player.collider))
                 {
                     // A contact counts as a stomp only when the player's bottom edge is less than
-                    // 5 pixels below the enemy's top edge. Any deeper overlap is treated as a side
-                    // hit.
+                    // 5 pixels below the enemy's top edge; it kills the enemy and costs nothing. Any
+                    // deeper overlap is treated as a side hit.
                     if (player.collider.bounds.Top + player.collider.bounds.Height - enemy.collider.bounds.Top < 5)
                     {
-                        player.lives--;
                         AssetManager.Instance.sounds["Kill"].Play();
                         enemy.Die();
                     }
@@ -456,7 +455,7 @@ namespace PELVENOR
                 if (!enemies[i].isAlive)
                 {
                     gameObjects.Remove(enemies[i]);
-                    enemies.RemoveAt(i);
+                    enemies.RemoveAt(i--);
                     
                 }
             }

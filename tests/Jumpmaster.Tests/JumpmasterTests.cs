@@ -174,19 +174,29 @@ namespace PELVENOR.Tests
             Frames(1);
             var body = npc.collider.bounds;
             Player.Position = new Vector2f(body.Left - 20, body.Top - 120);
-            Frames(60, () => !npc.isAlive || Player.lives < 3);
-            Frames(60, () => !npc.isAlive);
+            Frames(120, () => !npc.isAlive);
             Assert.False(npc.isAlive);
             Assert.DoesNotContain(npc, enemies);
-            Assert.Equal(2, Player.lives); // a stomp costs a life as well (Game.cs:411)
+            Assert.Equal(3, Player.lives); // a stomp costs nothing
             var next = enemies.OfType<Enemy_NPC>().First();
             Frames(1);
             body = next.collider.bounds;
             Teleport(body.Left - 200, -80);
             Player.Position = new Vector2f(next.collider.bounds.Left - 30, Player.Position.Y);
             Frames(1);
-            Assert.Equal(1, Player.lives);
+            Assert.Equal(2, Player.lives);
             Assert.Equal(default, next.collider.bounds); // attacking
+        }
+
+        [Fact]
+        public void Collider_OverlapsOverTheFarEdgesAndFromAbove()
+        {
+            var other = new Collider(new FloatRect(100, 100, 50, 50));
+            Assert.True(new Collider(new FloatRect(130, 0, 40, 10)).overlapX(other, out float overlap));
+            Assert.Equal(20f, overlap); // over the right edge
+            Assert.True(new Collider(new FloatRect(0, 120, 10, 40)).overlapY(other, out overlap));
+            Assert.Equal(30f, overlap); // over the bottom edge
+            Assert.True(new Collider(new FloatRect(0, 90, 10, 20)).overlapY(other, out overlap)); // just above, Y growing downward
         }
 
         [Fact]
