@@ -15,6 +15,7 @@ namespace PELVENOR.Objects
         public Texture2D shotTexture;
         public Rectangle sourceRect;
         public Texture2D mouseCrosshair;
+        MouseCursor crosshairCursor;
         public Vector2 shotPos = new Vector2(0, 0);
         public float spriteSize = 0.8f;
         bool crosshairChange = true;
@@ -96,11 +97,10 @@ namespace PELVENOR.Objects
             
             if (mouseState.Y > playingAreaY && mouseState.X < playingAreaX)
             {
-                // The cursor is only swapped when crossing the area border, not rebuilt every
-                // frame.
+                // The cursor is only swapped when crossing the area border, and built only once.
                 if(crosshairChange == false)
                 {
-                    Mouse.SetCursor(MouseCursor.FromTexture2D(mouseCrosshair, mouseCrosshair.Width / 2, mouseCrosshair.Height / 2));
+                    Mouse.SetCursor(crosshairCursor ??= MouseCursor.FromTexture2D(mouseCrosshair, mouseCrosshair.Width / 2, mouseCrosshair.Height / 2));
                     crosshairChange = true;
                 }
             }

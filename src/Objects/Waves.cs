@@ -109,10 +109,11 @@ namespace PELVENOR.Objects
             if (waveInit)
             {
                 waveInit = false;
+                // One generator for the whole wave, so its spiders draw different times and rows.
+                var random = new Random();
                 for (int i = totalLastWaveSpiders; i < totalWaveSpiders; i++)
                 {
                     spiderCount += 1;
-                    var random = new Random();
                     // Integer division, so spawn offsets are whole seconds from 0 to waveTime.
                     float tEvent = random.Next(0, ((int)waveTime + 1) * 10)  / 10; // random number in seconds
                     int array_spiderLocationYNr = random.Next(0, spiderLocationsY.Length);

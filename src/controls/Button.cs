@@ -88,9 +88,9 @@ namespace PELVENOR.controls
                 Vector2.Zero, _buttonScale, SpriteEffects.None, 0f);
             if (!string.IsNullOrEmpty(Text))
             {
-                // Centres the label on the unscaled button rectangle.
-                var x = (Rectangle.X + (Rectangle.Width / 2)) - (_font.MeasureString(Text).X / 2);
-                var y = (Rectangle.Y + (Rectangle.Height / 2)) - (_font.MeasureString(Text).Y / 2);
+                // Centres the label on the button as drawn, at its scale.
+                var x = (Rectangle.X + (Rectangle.Width * _buttonScale / 2)) - (_font.MeasureString(Text).X / 2);
+                var y = (Rectangle.Y + (Rectangle.Height * _buttonScale / 2)) - (_font.MeasureString(Text).Y / 2);
                 spriteBatch.DrawString(_font, Text, new Vector2(x, y), PenColor);
             }
             // Hover text needs both a hover and Hoverfont set, and is drawn at a fixed screen
