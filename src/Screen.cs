@@ -236,6 +236,9 @@ namespace PELVENOR
             do
                 nextsong = r.Next(0, 4);
             while (nextsong == lastsong);
+            // The finished song's instance is released before the next one is made.
+            if (soundinstance != null)
+                soundinstance.Dispose();
             soundinstance = songs[nextsong].CreateInstance();
             soundinstance.Play();
             soundinstance.Volume = musicvolume;

@@ -926,8 +926,9 @@ namespace PELVENOR
                 return;
             counttimer += Game1.deltatime;
             // The count-up spans about 2.2 seconds. For example, with a score of 50 at counttimer
-            // 1.1, amount is 0.5 and the counter shows 25.
-            float amount = counttimer / 2.2f;
+            // 1.1, amount is 0.5 and the counter shows 25. It stops at 1, so the last frame shows
+            // the score itself.
+            float amount = MathHelper.Min(counttimer / 2.2f, 1f);
             scorecounter = (int)MathHelper.Lerp(0, score, amount);
         }
 

@@ -234,10 +234,14 @@ namespace PELVENOR.Tests
         public void Exit_EndsTheLevelInSlowMotion_NextLeadsOn()
         {
             Tutorial();
+            Current.Score = 500;
             Player.Position = Current.map.endposition + new Vector2(0, 8);
             Frames(game, 3);
             Assert.True(Current.levelended);
             Assert.True(Game1.slowmo);
+            game.TargetElapsedTime = TimeSpan.FromMilliseconds(30); // frames as on a slower machine
+            Frames(game, 90); // the score counts up for 2.2 s
+            Assert.Equal(500, Get<int>(ScreenManager.Instance.uimanager, "scorecounter"));
             var at = Player.Position;
             Hold(Keys.D);
             Frames(game, 5);
