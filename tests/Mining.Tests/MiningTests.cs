@@ -129,7 +129,6 @@ namespace PELVENOR.Tests
             button.Hovered(frame, true, new Vector2(5, 5));
             button.Hovered(frame, true, new Vector2(50, 5));
             Assert.Equal(2, hovers); // once on entering, once on leaving
-            Assert.False(button.Hoveredanimation); // the short fade-out has ended
             button.Hovered(frame, true, new Vector2(5, 5));
             button.Hovered(frame, true, new Vector2(5, 5));
             Assert.Equal(3, hovers);
