@@ -16,7 +16,7 @@ namespace PELVENOR.Helpers
         /// The else-if chain allows one action per frame. Enter wins over Space, and D wins over A
         /// when both are held.
         /// </summary>
-        public void ProccesControls(float delta)
+        public void ProcessControls(float delta)
         {
             var state = Keyboard.GetState();
 

@@ -33,16 +33,16 @@ namespace PELVENOR.Screens
         /// Destination rectangles are centred on X/Y because each origin is half the source size.
         /// ButtonHelper's offsets must match these centres.
         /// </summary>
-        private readonly Rectangle exitButtonPosition = new Rectangle(SkyDive.screenWidth / 2 + (SkyDive.screenWidth / 4), SkyDive.screenHeight / 2, 54 * 4, 20 * 4);
-        private readonly Rectangle tryAgainButtonPosition = new Rectangle(SkyDive.screenWidth / 2 - (SkyDive.screenWidth / 4), SkyDive.screenHeight / 2, 94 * 4, 20 * 4);
-        private readonly Rectangle menuButtonPosition = new Rectangle(SkyDive.screenWidth / 2, SkyDive.screenHeight / 2 + 200, 60 * 4, 20 * 4);
+        private readonly Rectangle exitButtonPosition = new Rectangle(SkyDive.screenWidth / 2 + (SkyDive.screenWidth / 4), SkyDive.screenHeight / 2, exitButtonSize * sizeMultiplier, offset * sizeMultiplier);
+        private readonly Rectangle tryAgainButtonPosition = new Rectangle(SkyDive.screenWidth / 2 - (SkyDive.screenWidth / 4), SkyDive.screenHeight / 2, tryAgainButtonSize * sizeMultiplier, offset * sizeMultiplier);
+        private readonly Rectangle menuButtonPosition = new Rectangle(SkyDive.screenWidth / 2, SkyDive.screenHeight / 2 + 200, menuButtonSize * sizeMultiplier, offset * sizeMultiplier);
 
         /// <summary>
         /// Y is 0 for the normal image and 20 for the hover image, one 20 px row below.
         /// </summary>
-        private Rectangle exitButtonSource = new Rectangle(149, 0, 54, 20);
-        private Rectangle tryAgainButtonSource = new Rectangle(283, 0, 94, 20);
-        private Rectangle menuButtonSorce = new Rectangle(377, 0, 60, 20);
+        private Rectangle exitButtonSource = new Rectangle(149, 0, exitButtonSize, offset);
+        private Rectangle tryAgainButtonSource = new Rectangle(283, 0, tryAgainButtonSize, offset);
+        private Rectangle menuButtonSource = new Rectangle(377, 0, menuButtonSize, offset);
 
         private const int tryAgainButtonSize = 94;
         private const int menuButtonSize = 60;
@@ -51,9 +51,9 @@ namespace PELVENOR.Screens
         private bool menuButton;
         private bool exitButton;
 
-        private readonly Vector2 exitButtonOrigin = new Vector2(54 / 2, 20 / 2);
-        private readonly Vector2 tryAgainButtonOrigin = new Vector2(94 / 2, 20 / 2);
-        private readonly Vector2 menuButtonOrigin = new Vector2(60 / 2, 20 / 2);
+        private readonly Vector2 exitButtonOrigin = new Vector2(exitButtonSize / 2, offset / 2);
+        private readonly Vector2 tryAgainButtonOrigin = new Vector2(tryAgainButtonSize / 2, offset / 2);
+        private readonly Vector2 menuButtonOrigin = new Vector2(menuButtonSize / 2, offset / 2);
         private const int offset = 20;
         private readonly SpriteEffects ButtonEffects = SpriteEffects.None;
         private const float rotationAndLayerDepth = 0.0f;
@@ -105,9 +105,9 @@ namespace PELVENOR.Screens
         public void ButtonHover(float delta)
         {
             // These offsets mirror the X/Y of the destination rectangles above.
-            tryAgainButton = ButtonHelper(tryAgainButtonSize, -(SkyDive.screenWidth / 4), 0, 4);
-            exitButton = ButtonHelper(exitButtonSize, SkyDive.screenWidth / 4, 0, 4);
-            menuButton = ButtonHelper(menuButtonSize, 0, 200, 4);
+            tryAgainButton = ButtonHelper(tryAgainButtonSize, -(SkyDive.screenWidth / 4), 0, sizeMultiplier);
+            exitButton = ButtonHelper(exitButtonSize, SkyDive.screenWidth / 4, 0, sizeMultiplier);
+            menuButton = ButtonHelper(menuButtonSize, 0, 200, sizeMultiplier);
         }
 
         public void Draw(SpriteBatch spriteBatch)
@@ -133,7 +133,7 @@ namespace PELVENOR.Screens
             {
                 spriteBatch.Draw(_graphics, exitButtonPosition, exitButtonSource, drawColor, rotationAndLayerDepth, exitButtonOrigin, ButtonEffects, rotationAndLayerDepth);
                 spriteBatch.Draw(_graphics, tryAgainButtonPosition, tryAgainButtonSource, drawColor, rotationAndLayerDepth, tryAgainButtonOrigin, ButtonEffects, rotationAndLayerDepth);
-                spriteBatch.Draw(_graphics, menuButtonPosition, menuButtonSorce, drawColor, rotationAndLayerDepth, menuButtonOrigin, ButtonEffects, rotationAndLayerDepth);
+                spriteBatch.Draw(_graphics, menuButtonPosition, menuButtonSource, drawColor, rotationAndLayerDepth, menuButtonOrigin, ButtonEffects, rotationAndLayerDepth);
             }
         }
 
@@ -154,7 +154,7 @@ namespace PELVENOR.Screens
 
             // Input is handled before the character update so a key press takes effect in the same
             // frame.
-            _inputChecker.ProccesControls(delta);
+            _inputChecker.ProcessControls(delta);
             _character.Update(delta);
             // Buttons react only after the run ends. A click is read as the button being held, so
             // each frame it is down sets the request again.
@@ -175,7 +175,7 @@ namespace PELVENOR.Screens
                 }
                 if (menuButton)
                 {
-                    menuButtonSorce.Y = offset;
+                    menuButtonSource.Y = offset;
                     if (Mouse.GetState().LeftButton == ButtonState.Pressed)
                     {
                         _clickSound.Play();
@@ -184,7 +184,7 @@ namespace PELVENOR.Screens
                 }
                 else
                 {
-                    menuButtonSorce.Y = 0;
+                    menuButtonSource.Y = 0;
                 }
                 if (tryAgainButton)
                 {

@@ -38,7 +38,7 @@ namespace PELVENOR.Screens
         private int offSet = 1;
         private float index = 3;
         private int indexHelper = 3;
-        private bool anHelper = true;
+        private bool animatingForward = true;
 
         private const float maxAngle = 85f;
         private const float minAngle = 5f;
@@ -91,15 +91,15 @@ namespace PELVENOR.Screens
             index = 3;
             indexHelper = 3;
             jumpIndex = 0;
-            anHelper = true;
+            animatingForward = true;
             size = new Point(100, 100);
             position = new Point(SkyDive.screenWidth / 2 + 66, (SkyDive.screenHeight / 4) - 40);
         }
 
         /// <summary>
-        /// Backround modification.
+        /// Background modification.
         /// </summary>
-        public void BackroundColorChanger(float delta)
+        public void BackgroundColorChanger(float delta)
         {
             // Sky colour from height. At 10000 m this gives (40, 60, 120), the starting colour. At
             // 0 m it gives (0, 255, 255).
@@ -216,16 +216,16 @@ namespace PELVENOR.Screens
             if (index > 9)
             {
                 index = 3;
-                if (anHelper)
+                if (animatingForward)
                 {
-                    anHelper = false;
+                    animatingForward = false;
                 }
                 else
                 {
-                    anHelper = true;
+                    animatingForward = true;
                 }
             }
-            if (anHelper)
+            if (animatingForward)
             {
                 indexHelper = (int)index;
             }
@@ -266,9 +266,8 @@ namespace PELVENOR.Screens
             spriteBatch.Draw(_Character, new Rectangle(position, size), characterSource, Color.White, MathHelper.ToRadians(angle), characterOrigin, SpriteEffects.None, 0);
             if (!inHelicopter)
             {
-                var helper = parachuteBroken.ToString();
                 spriteBatch.DrawString(_font, string.Format("speed  {0}", (int)speed), speedTextPosition, speedColor);
-                spriteBatch.DrawString(_font, "parachute broken  " + helper.ToLower(), parachuteBrokenTextPosition, textColor);
+                spriteBatch.DrawString(_font, "parachute broken  " + parachuteBroken.ToString().ToLower(), parachuteBrokenTextPosition, textColor);
                 spriteBatch.DrawString(_font, string.Format("height  {0}", (int)height), heightTextPosition, textColor);
                 spriteBatch.DrawString(_font, string.Format("points  {0}", (int)points), pointsTextPosition, textColor);
                 spriteBatch.DrawString(_font, string.Format("highscore  {0}", _inputSender.highscore), highscoreTextPosition, textColor);
@@ -322,7 +321,7 @@ namespace PELVENOR.Screens
             else if (isAlive && !hasLanded)
             {
                 DoJumpAnimation(delta);
-                BackroundColorChanger(delta);
+                BackgroundColorChanger(delta);
                 // Eases the diver toward screen centre and grows the sprite to 200 px. These steps
                 // are per frame, not per second.
                 if (position.X > SkyDive.screenWidth / 2)

@@ -17,7 +17,7 @@ namespace PELVENOR.Screens
         /// <summary>
         /// Drawn at 3× the 170×90 frame, which is 510×270.
         /// </summary>
-        private readonly Point size = new Point(170*3, 90*3);
+        private readonly Point size = new Point(helicopterWidth * sizeMultiplier, helicopterHeight * sizeMultiplier);
         private int offSet;
         private float index;
         private const int sizeMultiplier = 3;

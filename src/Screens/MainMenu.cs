@@ -36,7 +36,7 @@ namespace PELVENOR.Screens {
         const int startXButtonOffset = 0;
         const int optionsXButtonOffset = 68;
         const int exitXButtonOffset = 149;
-        const int creditsXButtonOffest = 203;
+        const int creditsXButtonOffset = 203;
         private int sizeMultiplier = 4;
         readonly int startButtonSize = 68;
         readonly int optionsButtonSize = 81;
@@ -82,7 +82,7 @@ namespace PELVENOR.Screens {
             startSourceRectangle = new Rectangle(startXButtonOffset, 0, startButtonSize, buttonHeight);
             optionsSourceRectangle = new Rectangle(optionsXButtonOffset, 0, optionsButtonSize, buttonHeight);
             exitSourceRectangle = new Rectangle(exitXButtonOffset, 0, exitButtonSize, buttonHeight);
-            creditsSourceRectangle = new Rectangle(creditsXButtonOffest, 0, creditsButtonSize, buttonHeight);
+            creditsSourceRectangle = new Rectangle(creditsXButtonOffset, 0, creditsButtonSize, buttonHeight);
 
             // Origin is in source pixels (for example 34,10 for start), so the screen rectangle is
             // centred on its position rather than hanging from its corner.

@@ -41,7 +41,7 @@ namespace PELVENOR.Screens {
         private const int offset = 20;
         private const int halfOffset = 10;
         private const int sliderPositionHelper = 100;
-        private const int buttonPositionAdjustement = 12;
+        private const int buttonPositionAdjustment = 12;
         private const int buttonOffset = 50;
         readonly SpriteEffects buttonEffects = SpriteEffects.None;
         #endregion
@@ -69,10 +69,7 @@ namespace PELVENOR.Screens {
         private bool resumeButton;
         private bool slider;
 
-        /// <summary>
-        /// Origin 30 is half of menuButtonSize (60), written as a literal.
-        /// </summary>
-        private readonly Vector2 menuButtonOrigin = new Vector2(30, offset / 2);
+        private readonly Vector2 menuButtonOrigin = new Vector2(menuButtonSize * 0.5f, offset / 2);
         private readonly Vector2 resumeButtonOrigin = new Vector2(resumeButtonSize * 0.5f, offset / 2);
         private readonly Vector2 speakerOrigin = new Vector2(speakerSize * 0.5f, offset / 2);
         private readonly Vector2 speakerWaveOrigin = new Vector2(speakerWaveSize * 0.5f, offset / 2);
@@ -98,17 +95,17 @@ namespace PELVENOR.Screens {
 
             // Menu and resume are placed 200 pixels (50*4) left and right of centre, matching the
             // -1 and +1 multipliers passed to ButtonHelper.
-            menuButtonPosition = new Rectangle(SkyDive.screenWidth / 2 - buttonOffset * sizeMultiplier, SkyDive.screenHeight / 2 + buttonPositionAdjustement * sizeMultiplier, menuButtonSize * sizeMultiplier, offset * sizeMultiplier);
-          resumeButtonPosition = new Rectangle(SkyDive.screenWidth / 2 + buttonOffset * sizeMultiplier, SkyDive.screenHeight / 2 + buttonPositionAdjustement * sizeMultiplier, resumeButtonSize * sizeMultiplier, offset * sizeMultiplier);
-          speakerPosition = new Rectangle((SkyDive.screenWidth / 2) - 49 * sizeMultiplier - 32 * sizeMultiplier, SkyDive.screenHeight / 2 - buttonPositionAdjustement * sizeMultiplier + 5, speakerSize * sizeMultiplier, offset * sizeMultiplier);
-          speakerWave1Position = new Rectangle((SkyDive.screenWidth / 2) - buttonOffset * sizeMultiplier - (int)(speakerWaveSize * (sizeMultiplier - 1.5)) - speakerSize * sizeMultiplier, SkyDive.screenHeight / 2 - buttonPositionAdjustement * sizeMultiplier + 5, speakerWaveSize * sizeMultiplier, offset * sizeMultiplier);
-          speakerWave2Position = new Rectangle((SkyDive.screenWidth / 2) - buttonOffset * sizeMultiplier - (int)(speakerWaveSize * (sizeMultiplier - 1.5)) / 2 - speakerSize * sizeMultiplier, SkyDive.screenHeight / 2 - buttonPositionAdjustement * sizeMultiplier + 5, speakerWaveSize * sizeMultiplier, offset * sizeMultiplier);
-          speakerWave3Position = new Rectangle((SkyDive.screenWidth / 2) - buttonOffset * sizeMultiplier - speakerSize * sizeMultiplier, SkyDive.screenHeight / 2 - buttonPositionAdjustement * sizeMultiplier + 5, speakerWaveSize * sizeMultiplier, offset * sizeMultiplier);
-          sliderBarPosition = new Rectangle(SkyDive.screenWidth / 2 + buttonOffset, SkyDive.screenHeight / 2 - buttonPositionAdjustement * sizeMultiplier + 10, sliderBarWidth * sizeMultiplier, sliderHeight * sizeMultiplier);
+            menuButtonPosition = new Rectangle(SkyDive.screenWidth / 2 - buttonOffset * sizeMultiplier, SkyDive.screenHeight / 2 + buttonPositionAdjustment * sizeMultiplier, menuButtonSize * sizeMultiplier, offset * sizeMultiplier);
+          resumeButtonPosition = new Rectangle(SkyDive.screenWidth / 2 + buttonOffset * sizeMultiplier, SkyDive.screenHeight / 2 + buttonPositionAdjustment * sizeMultiplier, resumeButtonSize * sizeMultiplier, offset * sizeMultiplier);
+          speakerPosition = new Rectangle((SkyDive.screenWidth / 2) - 49 * sizeMultiplier - 32 * sizeMultiplier, SkyDive.screenHeight / 2 - buttonPositionAdjustment * sizeMultiplier + 5, speakerSize * sizeMultiplier, offset * sizeMultiplier);
+          speakerWave1Position = new Rectangle((SkyDive.screenWidth / 2) - buttonOffset * sizeMultiplier - (int)(speakerWaveSize * (sizeMultiplier - 1.5)) - speakerSize * sizeMultiplier, SkyDive.screenHeight / 2 - buttonPositionAdjustment * sizeMultiplier + 5, speakerWaveSize * sizeMultiplier, offset * sizeMultiplier);
+          speakerWave2Position = new Rectangle((SkyDive.screenWidth / 2) - buttonOffset * sizeMultiplier - (int)(speakerWaveSize * (sizeMultiplier - 1.5)) / 2 - speakerSize * sizeMultiplier, SkyDive.screenHeight / 2 - buttonPositionAdjustment * sizeMultiplier + 5, speakerWaveSize * sizeMultiplier, offset * sizeMultiplier);
+          speakerWave3Position = new Rectangle((SkyDive.screenWidth / 2) - buttonOffset * sizeMultiplier - speakerSize * sizeMultiplier, SkyDive.screenHeight / 2 - buttonPositionAdjustment * sizeMultiplier + 5, speakerWaveSize * sizeMultiplier, offset * sizeMultiplier);
+          sliderBarPosition = new Rectangle(SkyDive.screenWidth / 2 + buttonOffset, SkyDive.screenHeight / 2 - buttonPositionAdjustment * sizeMultiplier + 10, sliderBarWidth * sizeMultiplier, sliderHeight * sizeMultiplier);
           // Initial knob X is the inverse of the volume formula in Update: sqrt turns the stored
           // squared volume back into the slider fraction, times 512 pixels (128*4) of travel,
           // starting from the left stop.
-          sliderPosition = new Rectangle(SkyDive.screenWidth / 2 + sliderPositionHelper + (int)(sliderRange * Math.Sqrt(SoundEffect.MasterVolume) * sizeMultiplier) - sliderBarWidth * sizeMultiplier / 2, SkyDive.screenHeight / 2 - buttonPositionAdjustement * sizeMultiplier + 10, sliderWidth * sizeMultiplier, sliderHeight * sizeMultiplier);
+          sliderPosition = new Rectangle(SkyDive.screenWidth / 2 + sliderPositionHelper + (int)(sliderRange * Math.Sqrt(SoundEffect.MasterVolume) * sizeMultiplier) - sliderBarWidth * sizeMultiplier / 2, SkyDive.screenHeight / 2 - buttonPositionAdjustment * sizeMultiplier + 10, sliderWidth * sizeMultiplier, sliderHeight * sizeMultiplier);
           backgroundPosition = new Rectangle((SkyDive.screenWidth / 2), (SkyDive.screenHeight / 2), backgroundWidth * sizeMultiplier, backgroundHeight * sizeMultiplier);
         }
         #endregion
@@ -127,8 +124,8 @@ namespace PELVENOR.Screens {
         public bool ButtonHelper(int buttonsize, int buttonOffsetMultiplier) {
             if (Mouse.GetState().Position.X < SkyDive.screenWidth / 2 + buttonsize / 2 * sizeMultiplier + buttonOffset * buttonOffsetMultiplier * sizeMultiplier) {
                 if (Mouse.GetState().Position.X > SkyDive.screenWidth / 2 - buttonsize / 2 * sizeMultiplier + buttonOffset * buttonOffsetMultiplier * sizeMultiplier) {
-                    if (Mouse.GetState().Position.Y < SkyDive.screenHeight / 2 + offset / 2 * sizeMultiplier + buttonPositionAdjustement * sizeMultiplier) {
-                        if (Mouse.GetState().Position.Y > SkyDive.screenHeight / 2 - offset / 2 * sizeMultiplier + buttonPositionAdjustement * sizeMultiplier) {
+                    if (Mouse.GetState().Position.Y < SkyDive.screenHeight / 2 + offset / 2 * sizeMultiplier + buttonPositionAdjustment * sizeMultiplier) {
+                        if (Mouse.GetState().Position.Y > SkyDive.screenHeight / 2 - offset / 2 * sizeMultiplier + buttonPositionAdjustment * sizeMultiplier) {
                             return true;
                         }
                     }
