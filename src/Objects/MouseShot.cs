@@ -40,15 +40,15 @@ namespace PELVENOR.Objects
         {
             // X and Y get independent random offsets. The hit point (mousePosition) and the drawn
             // shot both move by the same amount.
-            int addPixelX = PixelPrecisioun();
-            int addPixelY = PixelPrecisioun();
+            int addPixelX = PixelPrecision();
+            int addPixelY = PixelPrecision();
             
             mouseState = Mouse.GetState();
             mousePosition = new Point(mouseState.X + addPixelX, mouseState.Y + addPixelY);
             // Width / (2 / spriteSize) equals Width * spriteSize / 2, which centres the scaled
             // shot sprite on the cursor. Example: width 100 at 0.8 gives 40 px.
-            shotPos.X = mouseState.X - shotTexture.Width / (2f / (float)spriteSize) + addPixelX;
-            shotPos.Y = mouseState.Y - shotTexture.Height / (2f / (float)spriteSize) + addPixelY;
+            shotPos.X = mouseState.X - shotTexture.Width / (2f / spriteSize) + addPixelX;
+            shotPos.Y = mouseState.Y - shotTexture.Height / (2f / spriteSize) + addPixelY;
 
             weaponFireTime += deltatime;
 
@@ -125,11 +125,11 @@ namespace PELVENOR.Objects
         /// precision 0.2 gives 0.3, so 24 px. Anything within 0.2 of zero gives 0, and the largest
         /// offset is 64 px.
         /// </summary>
-        public int PixelPrecisioun()
+        public int PixelPrecision()
         {
             var random = new Random();
             float randPoint = random.Next(-100, 100 + 1);
-            randPoint = (float)randPoint / 100;
+            randPoint = randPoint / 100;
 
             int maxPixelDev = 80;
             

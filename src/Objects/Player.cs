@@ -46,7 +46,7 @@ namespace PELVENOR.Objects
             {
                 newMoney += moneyDiff;
             }
-            moneyTime += (float)deltatime;
+            moneyTime += deltatime;
             // After 2 s without a change the shown difference drops to 0.
             if(moneyTime > 2.0f)
             {
@@ -116,7 +116,7 @@ namespace PELVENOR.Objects
 
             // Column 0 is the idle frame. Column 1, one frame width to the right, is shown in the
             // frame a shot is fired.
-            if (weaponShot             )
+            if (weaponShot)
             {
                 sourceRect.X = sourceRect.Width;
             }

@@ -175,7 +175,7 @@ namespace PELVENOR.Objects
 
         private void SpiderAttack(float deltatime)
         {
-            attackTime += (float)deltatime;
+            attackTime += deltatime;
             if (attackTime > attackInterval)
             {
                 attackTime = 0.0f;

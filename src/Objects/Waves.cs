@@ -115,24 +115,23 @@ namespace PELVENOR.Objects
                 {
                     spiderCount += 1;
                     // Integer division, so spawn offsets are whole seconds from 0 to waveTime.
-                    float tEvent = random.Next(0, ((int)waveTime + 1) * 10)  / 10; // random number in seconds
+                    float tEvent = random.Next(0, (waveTime + 1) * 10)  / 10; // random number in seconds
                     int array_spiderLocationYNr = random.Next(0, spiderLocationsY.Length);
-                    int tempArrayElmentY = spiderLocationsY[array_spiderLocationYNr];
 
                     // Starts one scaled frame width left of the screen, so the spider walks in
                     // from off-screen.
                     arraySpiderOrigins[i, 0] = -(Spider.m_spiderTexture.Width / Spider.spiderTillingX * Spider.spriteSize);
-                    arraySpiderOrigins[i, 1] = tempArrayElmentY;
+                    arraySpiderOrigins[i, 1] = spiderLocationsY[array_spiderLocationYNr];
                     arraySpiderOrigins[i, 2] = totaltime + tEvent;
                     arraySpiderOrigins[i, 3] = dead;
 
                     Spider spider = new Spider(arraySpiderOrigins[i, 0], arraySpiderOrigins[i, 1], arraySpiderOrigins[i, 2]);
                     spiders[i] = spider;
 
-                    int spiderRect_X = (int)((float)Spider.staticSourceRect.Width * Spider.spriteSize);
-                    int spiderRect_Y = (int)((float)Spider.staticSourceRect.Height * Spider.spriteSize);
+                    int spiderRectWidth = (int)(Spider.staticSourceRect.Width * Spider.spriteSize);
+                    int spiderRectHeight = (int)(Spider.staticSourceRect.Height * Spider.spriteSize);
                     // Collision size is the scaled frame size; its position is set each update.
-                    spiders[i].m_spiderCollisionRect = new Rectangle(0, 0, spiderRect_X, spiderRect_Y);
+                    spiders[i].m_spiderCollisionRect = new Rectangle(0, 0, spiderRectWidth, spiderRectHeight);
                 }
             }
         }

@@ -76,7 +76,7 @@ namespace PELVENOR.states
         public float bulletScale;
         public Vector2 bulletPos = new Vector2(0, 0);
 
-        public Texture2D bulletBackgroundTextue;
+        public Texture2D bulletBackgroundTexture;
         public Rectangle bulletBackgroundRectangle;
         public Vector2 bulletBackgroundPos = new Vector2(0, 0);
 
@@ -149,7 +149,7 @@ namespace PELVENOR.states
             Button weaponAmmunition = new Button(content.Load<Texture2D>("controls/Button_ammunition"), content.Load<SpriteFont>("fonts/Font_Small"), 1f, 1f)
             { Position = new Vector2(1000, heightButton1),HoverText = "kaufe 50 Munition" + "  |  " + ammunitionPrice + "$",
                 Hoverfont = _content.Load<SpriteFont>("fonts/Font_tiny")};
-            weaponAmmunition.Click += Ammuniton_Click;
+            weaponAmmunition.Click += Ammunition_Click;
             Button towerHeal = new Button(content.Load<Texture2D>("controls/Button_healTower"), content.Load<SpriteFont>("fonts/Font_Small"), 1f, 1f)
             { Position = new Vector2(1000, heightButton2),HoverText = "Health +20HP"+ "  |  " + towerHealingPrice + "$",
                 Hoverfont = _content.Load<SpriteFont>("fonts/Font_tiny")};
@@ -220,8 +220,8 @@ namespace PELVENOR.states
             bulletScale = 0.2f;
             bulletPos = new Vector2(60, 118);
             int bulletBackgroundPos_x = -10, bulletBackgroundPos_y = -10;
-            bulletBackgroundTextue = content.Load<Texture2D>("images/redBackground");
-            bulletBackgroundRectangle = new Rectangle(0, 0, bulletBackgroundTextue.Width, bulletBackgroundTextue.Height);
+            bulletBackgroundTexture = content.Load<Texture2D>("images/redBackground");
+            bulletBackgroundRectangle = new Rectangle(0, 0, bulletBackgroundTexture.Width, bulletBackgroundTexture.Height);
             // The red warning background sits 10 pixels up and left of the bullet icon, for
             // example at (50, 108) for the icon at (60, 118).
             bulletBackgroundPos = new Vector2(bulletPos.X + bulletBackgroundPos_x, bulletPos.Y + bulletBackgroundPos_y);
@@ -261,14 +261,13 @@ namespace PELVENOR.states
         {
             // A fresh GameState re-runs the constructor, which resets the static flags, tower
             // health, fence defence and all prices.
-            _gameState1 = null;
-            _gameState1 = new GameState(_game, _graphicsDevise, _content);
-            _game.ChangeState(_gameState1);
+            _gameState = new GameState(_game, _graphicsDevice, _content);
+            _game.ChangeState(_gameState);
         }
         private void Menu_Click(object sender, EventArgs e)
         {
-            _gameState1 = null;
-            _game.ChangeState(new MenuState(_game, _graphicsDevise, _content));
+            _gameState = null;
+            _game.ChangeState(new MenuState(_game, _graphicsDevice, _content));
         }
         private void WeaponAutomatic_Click(object sender, EventArgs e)
         {
@@ -332,7 +331,7 @@ namespace PELVENOR.states
                 }
             }
         }
-        private void Ammuniton_Click(object sender, EventArgs e)
+        private void Ammunition_Click(object sender, EventArgs e)
         {
             // Ammunition has no upper limit and a fixed price that never rises.
             if(player.money >= ammunitionPrice)
@@ -449,12 +448,10 @@ namespace PELVENOR.states
 
             _spriteBatch.Draw(coinTexture, coinPos, coinRectangle, Color.White, 0f, Vector2.Zero, coinScale, SpriteEffects.None, 0);//Rendert Geld-Icon
             // The ammunition icon gets a red background when ammunition is 20 or less.
-            if (mouseShot.weaponAmmunition <= 20) { _spriteBatch.Draw(bulletBackgroundTextue, bulletBackgroundPos, bulletBackgroundRectangle, Color.White); }//roten Background beim Muni-Icon rendern
+            if (mouseShot.weaponAmmunition <= 20) { _spriteBatch.Draw(bulletBackgroundTexture, bulletBackgroundPos, bulletBackgroundRectangle, Color.White); }//roten Background beim Muni-Icon rendern
             _spriteBatch.Draw(bulletTexture, bulletPos, bulletRectangle, Color.White, 0f, Vector2.Zero, bulletScale, SpriteEffects.None, 0);//Rendert Munitions-Icon
 
-            string text1;
-            text1 = player.money.ToString();
-            _spriteBatch.DrawString(font_small, text1, new Vector2(100, 80), penColor);//Gibt Player GELD
+            _spriteBatch.DrawString(font_small, player.money.ToString(), new Vector2(100, 80), penColor);//Gibt Player GELD
             // newMoney is shown only when it is not zero; positive values get an explicit plus
             // sign, while negative values already carry their minus sign.
             if(player.newMoney != 0)//wenn sich Wert ändert, dann anzeigen lassen
@@ -468,54 +465,39 @@ namespace PELVENOR.states
                 _spriteBatch.DrawString(font_small, toBeSigned, new Vector2(150,80), penColorGray);
             }
 
-            string ammunition;
-            ammunition = mouseShot.weaponAmmunition.ToString();
-            _spriteBatch.DrawString(font_small, ammunition, new Vector2(100, 115), penColor);//Gibt Ammunition (Wert übergeben bearbeiten)
+            _spriteBatch.DrawString(font_small, mouseShot.weaponAmmunition.ToString(), new Vector2(100, 115), penColor);//Gibt Ammunition (Wert übergeben bearbeiten)
 
             int marginButton = 8;//Margin für Text
             //String, die Preise ausgibt + Positionen auf Bildschirm festlegen
-            string cost5;
-            cost5 = precisionPrice.ToString() + " $";
-            _spriteBatch.DrawString(font_small, cost5, new Vector2(1120, heightButton3 + marginButton), penColor);
+            _spriteBatch.DrawString(font_small, precisionPrice.ToString() + " $", new Vector2(1120, heightButton3 + marginButton), penColor);
             
-            string cost6;
-            cost6 = damagePrice.ToString() + " $";
-            _spriteBatch.DrawString(font_small, cost6, new Vector2(1120, heightButton4 + marginButton), penColor);
+            _spriteBatch.DrawString(font_small, damagePrice.ToString() + " $", new Vector2(1120, heightButton4 + marginButton), penColor);
 
-            string cost7;
-            cost7 = fireRatePrice.ToString() + " $";
-            _spriteBatch.DrawString(font_small, cost7, new Vector2(1120, heightButton5 + marginButton), penColor);
+            _spriteBatch.DrawString(font_small, fireRatePrice.ToString() + " $", new Vector2(1120, heightButton5 + marginButton), penColor);
 
-            string cost8;
-            cost8 = towerUpgradePrice.ToString() + " $";
-            _spriteBatch.DrawString(font_small, cost8, new Vector2(1380, heightButton3 + marginButton), penColor);
+            _spriteBatch.DrawString(font_small, towerUpgradePrice.ToString() + " $", new Vector2(1380, heightButton3 + marginButton), penColor);
 
-            string cost9;
-            cost9 = fenceUpgradePrice.ToString() + " $";
-            _spriteBatch.DrawString(font_small, cost9, new Vector2(1380, heightButton4 + marginButton), penColor);
+            _spriteBatch.DrawString(font_small, fenceUpgradePrice.ToString() + " $", new Vector2(1380, heightButton4 + marginButton), penColor);
 
             int healthTextToBarPosX = -45;//Position des TexxtHealth beim Tower
-            string playerToMaxBarHealth;
-            playerToMaxBarHealth = Tower.health.ToString()+"  /  " + tower.maxHealth.ToString();
+            string playerToMaxBarHealth = Tower.health.ToString()+"  /  " + tower.maxHealth.ToString();
             // The health text is centred on the full bar width, maxBarWidth, rather than on the
             // current fill, then shifted 45 pixels left.
             _spriteBatch.DrawString(font_small, playerToMaxBarHealth, new Vector2(tower.positionBarX + tower.maxBarWidth / 2 + healthTextToBarPosX, tower.positionBarY), penColor);
 
             //Overkill, um roten Kreuze über ausgegraute Buttons zu legen
-            int crossPosXFormula = 16;
-            int crossPos_x_Strich_Breite_Divider = 15;
-            if (precisionCross) { _spriteBatch.Draw(redLineTexture, new Vector2(1120-crossPos_x_Strich_Breite_Divider, heightButton3 + crossPosXFormula), redLineRectangle, Color.White); }
-            if (damageCross) { _spriteBatch.Draw(redLineTexture, new Vector2(1120 - crossPos_x_Strich_Breite_Divider, heightButton4 + crossPosXFormula), redLineRectangle, Color.White); }
-            if (fireRateCross) { _spriteBatch.Draw(redLineTexture, new Vector2(1120 - crossPos_x_Strich_Breite_Divider, heightButton5 + crossPosXFormula), redLineRectangle, Color.White); }
-            if (towerUpgradeCross) { _spriteBatch.Draw(redLineTexture, new Vector2(1380 - crossPos_x_Strich_Breite_Divider, heightButton3 + crossPosXFormula), redLineRectangle, Color.White); }
-            if (fenceUpgradeCross) { _spriteBatch.Draw(redLineTexture, new Vector2(1380 - crossPos_x_Strich_Breite_Divider, heightButton4 + crossPosXFormula), redLineRectangle, Color.White); }
+            int crossPosYOffset = 16;
+            int crossPosXOffset = 15;
+            if (precisionCross) { _spriteBatch.Draw(redLineTexture, new Vector2(1120-crossPosXOffset, heightButton3 + crossPosYOffset), redLineRectangle, Color.White); }
+            if (damageCross) { _spriteBatch.Draw(redLineTexture, new Vector2(1120 - crossPosXOffset, heightButton4 + crossPosYOffset), redLineRectangle, Color.White); }
+            if (fireRateCross) { _spriteBatch.Draw(redLineTexture, new Vector2(1120 - crossPosXOffset, heightButton5 + crossPosYOffset), redLineRectangle, Color.White); }
+            if (towerUpgradeCross) { _spriteBatch.Draw(redLineTexture, new Vector2(1380 - crossPosXOffset, heightButton3 + crossPosYOffset), redLineRectangle, Color.White); }
+            if (fenceUpgradeCross) { _spriteBatch.Draw(redLineTexture, new Vector2(1380 - crossPosXOffset, heightButton4 + crossPosYOffset), redLineRectangle, Color.White); }
 
             _spriteBatch.DrawString(font_small, "Health", new Vector2(tower.backBar_Rect.X+20, 30), penColor);//text über towerBar
-            string displayedWaveNr;
-            // waveNr counts from zero, so it is shown plus one.
-            displayedWaveNr = (Waves.waveNr+1).ToString();
             _spriteBatch.DrawString(font_medium, "Wave", new Vector2(60, 20), penColor);
-            _spriteBatch.DrawString(font_medium, displayedWaveNr, new Vector2(140, 20), penColor);
+            // waveNr counts from zero, so it is shown plus one.
+            _spriteBatch.DrawString(font_medium, (Waves.waveNr+1).ToString(), new Vector2(140, 20), penColor);
 
             if (mouseShot.leftButtonPressed)//Schuss rendern
             {
@@ -605,7 +587,7 @@ namespace PELVENOR.states
                 // the spider loop would let the player see a value already changed by a hit.
                 player.UpdatePlayer(mouseShot.weaponShot, deltaTime);
 
-                List<Rectangle> playerRect = new List<Rectangle>();
+                List<Rectangle> spiderRects = new List<Rectangle>();
                 List<float> originNrsIndex = new List<float>();
                 
                 
@@ -626,7 +608,7 @@ namespace PELVENOR.states
                         spiders[i].UpdateSpider(mouseShot.mouseState, mouseShot.mousePosition, ref mouseShot.weaponShot, mouseShot.weaponDamage,
                             deltaTime, spiderDamageSound, spiderDeath, spiderAttack);
                         //Referenzen speichern
-                        playerRect.Add(spiders[i].m_spiderCollisionRect);
+                        spiderRects.Add(spiders[i].m_spiderCollisionRect);
                         originNrsIndex.Add(Waves.arraySpiderOrigins[i, 1]);
                     }
                     //Taler-Gutschrift
@@ -642,7 +624,7 @@ namespace PELVENOR.states
                 {
                     if (spiders[i].spawnTime <= totalTime && (spiders[i].spiderState || spiders[i].dying))
                     {//referenzen werden gespeichert und updateCol wird aufgerufen
-                        spiders[i].UpdateSpiderCollision(playerRect, deltaTime, updateSpiderCollisionOrigins, originNrsIndex);
+                        spiders[i].UpdateSpiderCollision(spiderRects, deltaTime, updateSpiderCollisionOrigins, originNrsIndex);
                         updateSpiderCollisionOrigins++;
                     }
                 }

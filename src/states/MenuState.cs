@@ -111,8 +111,8 @@ namespace PELVENOR.states
         private void NewGameButton_Click(object sender, EventArgs e)
         {
             
-            _gameState1 = new GameState(_game, _graphicsDevise, _content);
-            _game.ChangeState(_gameState1);
+            _gameState = new GameState(_game, _graphicsDevice, _content);
+            _game.ChangeState(_gameState);
         }
 
         /// <summary>
@@ -125,40 +125,40 @@ namespace PELVENOR.states
 
             if (credits == true)
             {
-                // creditsX is used as the vertical base for the credit lines, which are spaced 60
-                // px apart from creditsX + 130. shiftX moves the whole panel horizontally.
-                int creditsX = 320;
+                // creditsY is the vertical base for the credit lines, which are spaced 60 px apart
+                // from creditsY + 130. shiftX moves the whole panel horizontally.
+                int creditsY = 320;
                 int shiftX = 850;
                 spriteBatch.Draw(creditsTexture, new Vector2(shiftX, 220), creditsRectangle, Color.Gray);
                 spriteBatch.DrawString(largeFont, "PELVENOR", new Vector2(shiftX + 10, 230), penColor);
                 spriteBatch.DrawString(smallFont, "- Media Design / Example School", new Vector2(shiftX + 180, 280), penColor);
                 spriteBatch.DrawString(smallFont, "Assets - Jamie Doe " +
-                    "\nProgramming - Jamie Doe", new Vector2(shiftX +10, creditsX + 10), penColor);
-                spriteBatch.DrawString(smallFont, "Sound", new Vector2(shiftX + 10, creditsX + 100), penColor);
-                string doorSound = "\"buying sound\" - Sam Reed" +
+                    "\nProgramming - Jamie Doe", new Vector2(shiftX +10, creditsY + 10), penColor);
+                spriteBatch.DrawString(smallFont, "Sound", new Vector2(shiftX + 10, creditsY + 100), penColor);
+                string buyingSound = "\"buying sound\" - Sam Reed" +
                                  "\nhttps://freesound.org/people/sam-reed/sounds/91924/";
-                spriteBatch.DrawString(smallFont, doorSound, new Vector2(shiftX + 10, creditsX + 130), penColor);
+                spriteBatch.DrawString(smallFont, buyingSound, new Vector2(shiftX + 10, creditsY + 130), penColor);
 
-                string hitSound = "\"spider death sound\" - Lee Marsh" +
+                string deathSound = "\"spider death sound\" - Lee Marsh" +
                     "\nhttps://opengameart.org/content/zombie-spider-and-monster";
-                spriteBatch.DrawString(smallFont, hitSound, new Vector2(shiftX + 10, creditsX + 190), penColor);
+                spriteBatch.DrawString(smallFont, deathSound, new Vector2(shiftX + 10, creditsY + 190), penColor);
 
-                string hitSound1 = "\"spider attack sound\" - Alex Rowan" +
+                string attackSound = "\"spider attack sound\" - Alex Rowan" +
                     "\nhttps://opengameart.org/content/impact";
-                spriteBatch.DrawString(smallFont, hitSound1, new Vector2(shiftX + 10, creditsX + 250), penColor);
+                spriteBatch.DrawString(smallFont, attackSound, new Vector2(shiftX + 10, creditsY + 250), penColor);
 
 
-                string hitSound2 = "\"spider damaged sound\" - Kit Varga" +
+                string damagedSound = "\"spider damaged sound\" - Kit Varga" +
                     "\nhttps://freesound.org/people/kit-varga/sounds/554284/";
-                spriteBatch.DrawString(smallFont, hitSound2, new Vector2(shiftX + 10, creditsX + 310), penColor);
+                spriteBatch.DrawString(smallFont, damagedSound, new Vector2(shiftX + 10, creditsY + 310), penColor);
 
                 string soundWelle = "\"next wave sound\" - Noel Brand" +
                     "\nhttps://freesound.org/people/noel-brand/sounds/248182/";
-                spriteBatch.DrawString(smallFont, soundWelle, new Vector2(shiftX + 10, creditsX + 370), penColor);
+                spriteBatch.DrawString(smallFont, soundWelle, new Vector2(shiftX + 10, creditsY + 370), penColor);
 
                 string music = "\"music\" - Robin Hale" +
                     "\nhttps://opengameart.org/content/doom";
-                spriteBatch.DrawString(smallFont, music, new Vector2(shiftX + 10, creditsX + 430), penColor);
+                spriteBatch.DrawString(smallFont, music, new Vector2(shiftX + 10, creditsY + 430), penColor);
             }
 
             spriteBatch.DrawString(font, text, new Vector2(200, 100), penColor);

@@ -14,12 +14,12 @@ namespace PELVENOR.states
     public abstract class State
     {
         protected ContentManager _content;
-        protected GraphicsDevice _graphicsDevise;
+        protected GraphicsDevice _graphicsDevice;
         protected Game1 _game;
         /// <summary>
         /// Only set by subclasses; MenuState fills it when a new game starts.
         /// </summary>
-        protected GameState _gameState1;
+        protected GameState _gameState;
 
         public abstract void Draw(GameTime gameTime, SpriteBatch spriteBatch);
 
@@ -28,7 +28,7 @@ namespace PELVENOR.states
         public State (Game1 game, GraphicsDevice graphicsDevice, ContentManager content)
         {
             _game = game;
-            _graphicsDevise = graphicsDevice;
+            _graphicsDevice = graphicsDevice;
             _content = content;
         }
 
