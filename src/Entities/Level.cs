@@ -30,12 +30,12 @@ namespace PELVENOR.Entities
         /// </summary>
         public void AddWave()
         {
-            int a = random.Next(1, 3);
-            if (a == 1)
+            int direction = random.Next(1, 3);
+            if (direction == 1)
             {
                 hole -= random.Next(2, 4);
             }
-            if (a == 2)
+            if (direction == 2)
             {
                 hole += random.Next(2, 4);
             }
