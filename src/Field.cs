@@ -10,7 +10,7 @@ namespace PELVENOR
         public Vector2 fieldPositionOffset;
         public string category = "";
         private static bool resetMessage = false;
-        public static SoundEffect stone;
+        public static SoundEffect stoneSound;
         public void FieldUpdate(Vector2 worldVector)
         {
             fieldCollisionRect.X = (int)worldVector.X + (int)fieldPositionOffset.X;
@@ -23,19 +23,18 @@ namespace PELVENOR
         public static Stone[] CheckReset(Field[] fields, Stone[] stones, Player player, GameManager gameManager)
         {
             bool resetField = false;
-            Stone[] returnStones = stones;
             foreach (Field field in fields)
             {
                 if (field.category == "reset" && field.fieldCollisionRect.Contains(player.playerCollisionRect))
                 {
-                    foreach (Stone stone in returnStones)
+                    foreach (Stone stone in stones)
                     {
                         if (stone.stonePositionOffset != stone.originalStonePositionOffset)
                             resetField = true;
                     }
                     if (resetField)
                     {
-                        foreach (Stone stone in returnStones)
+                        foreach (Stone stone in stones)
                         {
                             stone.stonePositionOffset = stone.originalStonePositionOffset;
                         }
@@ -46,14 +45,14 @@ namespace PELVENOR
                             gameManager.UpdateMessages("Wait, did that stone back there just move?");
                             resetMessage = true;
                         }
-                        Field.stone.Play(0.05f, 0, 0);
+                        Field.stoneSound.Play(0.05f, 0, 0);
                         // Cleared per field so a later reset tile in the same pass re-checks the
                         // stones instead of reusing this result.
                         resetField = false;
                     }
                 }
             }
-            return returnStones;
+            return stones;
         }
 
         /// <summary>

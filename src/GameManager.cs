@@ -21,7 +21,7 @@ namespace PELVENOR
         /// progressCounter by one. The background passed in is returned unchanged unless the body
         /// is reached.
         /// </summary>
-        public Texture2D UpateGameManager(Soul[] souls, Player player, Vector2 worldVector, Texture2D activeBackground, Texture2D normalBackground, Song normalMusic)
+        public Texture2D UpdateGameManager(Soul[] souls, Player player, Vector2 worldVector, Texture2D activeBackground, Texture2D normalBackground, Song normalMusic)
         {
                 if (progressCounter == 0)
                 {

@@ -43,9 +43,8 @@ namespace PELVENOR
         }
 
         /// <summary>
-        /// Sets only the position of each soul, in pixels. Each element is written through the
-        /// array, so it must already hold an instance unless Soul is a struct; otherwise the first
-        /// assignment throws NullReferenceException.
+        /// Sets only the position of each soul, in pixels. Each element must already hold an
+        /// instance; otherwise the first assignment throws NullReferenceException.
         /// </summary>
         public void InitiateSouls()
         {

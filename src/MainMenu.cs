@@ -68,8 +68,7 @@ namespace PELVENOR
                 }
             }
 
-            // Only one branch runs per frame, so Enter is never read on the same frame a move was
-            // made? No: moves and choices are checked independently; both can fire in one frame.
+            // Moves and choices are checked independently, so both can fire in one frame.
             if(Keyboard.GetState().IsKeyDown(Keys.Enter) && activeButton == 1 && choiceCooldown == 0)
             {
                 // The start choice sets no cooldown; Enter held into the prologue is gated by the

@@ -56,7 +56,7 @@ namespace PELVENOR
             gm.back.texture = Content.Load<Texture2D>("back");
             gm.back.position = new Vector2(220, 380);
             gm.blip = Content.Load<SoundEffect>("blip");
-            Field.stone = Content.Load<SoundEffect>("stoneSound");
+            Field.stoneSound = Content.Load<SoundEffect>("stoneSound");
 
             ghostBackground = Content.Load<Texture2D>("ghostBackground");
             normalBackground = Content.Load<Texture2D>("normalBackground");
@@ -173,7 +173,7 @@ namespace PELVENOR
                             player.soulCounter++;
                         }
                     }
-                    activeBackground = gm.UpateGameManager(init.souls, player, worldVector, activeBackground, normalBackground, normalMusic);
+                    activeBackground = gm.UpdateGameManager(init.souls, player, worldVector, activeBackground, normalBackground, normalMusic);
                     break;
                 case "GameOver":
                     gm.GameOverUpdate(menuMusic, mainMenu, prologue);
