@@ -60,15 +60,13 @@ namespace PELVENOR
             IEnumerable<XElement> cols = doc.Descendants("Cols");
             foreach (var coldata in cols)
             {
-                int col = (int)coldata;
-                mapcols = col;
+                mapcols = (int)coldata;
             }
 
             IEnumerable<XElement> rows = doc.Descendants("Rows");
             foreach (var rowdata in rows)
             {
-                int row = (int)rowdata;
-                maprows = row;
+                maprows = (int)rowdata;
             }
 
             tiles = new Rectangle[tilerows * tilecols];
@@ -137,7 +135,7 @@ namespace PELVENOR
 
             MapHurtData = new int[mapcols, maprows];
             IEnumerable<XElement> hurtareas = doc.Descendants("HurtArea");
-            Vector2 enemyposition = Vector2.Zero;
+            Vector2 spawnposition = Vector2.Zero;
             foreach (var hurtareadata in hurtareas)
             {
                 var hurtarea = hurtareadata.Value.Split(',');
@@ -161,45 +159,45 @@ namespace PELVENOR
                                 // corner by tilesize/2.1 ≈ 15.2 and tilesize/2.75 ≈ 11.6. Column
                                 // 3, row 2 gives about (111.2, 75.6). Objects go into
                                 // currentscreen's lists.
-                                enemyposition = new Vector2(col * tilesize + tilesize / 2.1f, row * tilesize + tilesize / 2.75f);
-                                ScreenManager.Instance.currentscreen.enemies.Add(new Enemy(enemyposition, 0f, Vector2.One, 0f, Enemy.Type.Walking, 1));
+                                spawnposition = new Vector2(col * tilesize + tilesize / 2.1f, row * tilesize + tilesize / 2.75f);
+                                ScreenManager.Instance.currentscreen.enemies.Add(new Enemy(spawnposition, 0f, Vector2.One, 0f, Enemy.Type.Walking, 1));
                                 // Cleared so the marker is neither drawn nor turned into a hurt
                                 // tile.
                                 MapHurtData[col, row] = 0;
                                 break;
                             case 785:
-                                enemyposition = new Vector2(col * tilesize + tilesize / 2.1f, row * tilesize + tilesize / 2.75f);
-                                ScreenManager.Instance.currentscreen.enemies.Add(new Enemy(enemyposition, 0f, Vector2.One, 0f, Enemy.Type.Flying, 1));
+                                spawnposition = new Vector2(col * tilesize + tilesize / 2.1f, row * tilesize + tilesize / 2.75f);
+                                ScreenManager.Instance.currentscreen.enemies.Add(new Enemy(spawnposition, 0f, Vector2.One, 0f, Enemy.Type.Flying, 1));
                                 MapHurtData[col, row] = 0;
                                 break;
                             case 786:
-                                enemyposition = new Vector2(col * tilesize + tilesize / 2.1f, row * tilesize + tilesize / 2.75f);
-                                ScreenManager.Instance.currentscreen.enemies.Add(new Enemy(enemyposition, 0f, Vector2.One, 0f, Enemy.Type.Floating, 1));
+                                spawnposition = new Vector2(col * tilesize + tilesize / 2.1f, row * tilesize + tilesize / 2.75f);
+                                ScreenManager.Instance.currentscreen.enemies.Add(new Enemy(spawnposition, 0f, Vector2.One, 0f, Enemy.Type.Floating, 1));
                                 MapHurtData[col, row] = 0;
                                 break;
                             case 787:
-                                enemyposition = new Vector2(col * tilesize + tilesize / 2.1f, row * tilesize + tilesize / 2.75f);
-                                ScreenManager.Instance.currentscreen.enemies.Add(new Enemy(enemyposition, 0f, Vector2.One, 0f, Enemy.Type.Spike, 1));
+                                spawnposition = new Vector2(col * tilesize + tilesize / 2.1f, row * tilesize + tilesize / 2.75f);
+                                ScreenManager.Instance.currentscreen.enemies.Add(new Enemy(spawnposition, 0f, Vector2.One, 0f, Enemy.Type.Spike, 1));
                                 MapHurtData[col, row] = 0;
                                 break;
                             case 788:
-                                enemyposition = new Vector2(col * tilesize + tilesize / 2.1f, row * tilesize + tilesize / 2.75f);
-                                ScreenManager.Instance.currentscreen.collectables.Add(new Shield(Collectable.Color.Red, enemyposition, 0f, Vector2.One));
+                                spawnposition = new Vector2(col * tilesize + tilesize / 2.1f, row * tilesize + tilesize / 2.75f);
+                                ScreenManager.Instance.currentscreen.collectables.Add(new Shield(Collectable.Color.Red, spawnposition, 0f, Vector2.One));
                                 MapHurtData[col, row] = 0;
                                 break;
                             case 789:
-                                enemyposition = new Vector2(col * tilesize + tilesize / 2.1f, row * tilesize + tilesize / 2.75f);
-                                ScreenManager.Instance.currentscreen.collectables.Add(new Crystal(Collectable.Color.Red, enemyposition, 0f, Vector2.One));
+                                spawnposition = new Vector2(col * tilesize + tilesize / 2.1f, row * tilesize + tilesize / 2.75f);
+                                ScreenManager.Instance.currentscreen.collectables.Add(new Crystal(Collectable.Color.Red, spawnposition, 0f, Vector2.One));
                                 MapHurtData[col, row] = 0;
                                 break;
                             case 790:
-                                enemyposition = new Vector2(col * tilesize + tilesize / 2.1f, row * tilesize + tilesize / 2.75f);
-                                ScreenManager.Instance.currentscreen.collectables.Add(new Gem(Collectable.Color.Blue, enemyposition, 0f, Vector2.One));
+                                spawnposition = new Vector2(col * tilesize + tilesize / 2.1f, row * tilesize + tilesize / 2.75f);
+                                ScreenManager.Instance.currentscreen.collectables.Add(new Gem(Collectable.Color.Blue, spawnposition, 0f, Vector2.One));
                                 MapHurtData[col, row] = 0;
                                 break;
                             case 791:
-                                enemyposition = new Vector2(col * tilesize + tilesize / 2.1f, row * tilesize + tilesize / 2.75f);
-                                ScreenManager.Instance.currentscreen.collectables.Add(new Jewel(Collectable.Color.Green, enemyposition, 0f, Vector2.One));
+                                spawnposition = new Vector2(col * tilesize + tilesize / 2.1f, row * tilesize + tilesize / 2.75f);
+                                ScreenManager.Instance.currentscreen.collectables.Add(new Jewel(Collectable.Color.Green, spawnposition, 0f, Vector2.One));
                                 MapHurtData[col, row] = 0;
                                 break;
                             // Remaining nonzero hurt ids become collision tiles flagged true.

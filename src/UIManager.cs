@@ -87,14 +87,14 @@ namespace PELVENOR
         SpriteFont currentfont;
 
         // sounds
-        SoundEffect scorringsound;
+        SoundEffect scoringsound;
         SoundEffect completionsound;
         /// <summary>
-        /// playonce guards the count-up sound and playonce2 guards the medal sound. Nothing shown
-        /// resets them, so each plays at most once per UIManager instance.
+        /// playscoringonce guards the count-up sound and playcompletiononce the medal sound.
+        /// Nothing shown resets them, so each plays at most once per UIManager instance.
         /// </summary>
-        bool playonce = false;
-        bool playonce2 = false;
+        bool playscoringonce = false;
+        bool playcompletiononce = false;
 
         // remarkable amount of scors
         Texture2D bronzemedal, silvermedal, goldmedal;
@@ -142,7 +142,7 @@ namespace PELVENOR
             buttonselected = content.Load<Texture2D>("Sprites/UI/Buttons/blue_button_selected");
 
             selectsound = content.Load<SoundEffect>("Audio/UI/click1");
-            scorringsound = content.Load<SoundEffect>("Audio/UI/coinscorring");
+            scoringsound = content.Load<SoundEffect>("Audio/UI/coinscorring");
             completionsound = content.Load<SoundEffect>("Audio/UI/makebigger");
 
             // medals
@@ -302,15 +302,15 @@ namespace PELVENOR
                 // contiguously from 0.
                 mainbuttonstate++;
                 selectsound.Play();
-                if (mainbuttonstate > (MainMenuButtons)Enum.GetValues(typeof(MainMenuButtons)).Cast<MainMenuButtons>().Max())
-                    mainbuttonstate = (MainMenuButtons)Enum.GetValues(typeof(MainMenuButtons)).Cast<MainMenuButtons>().Min();
+                if (mainbuttonstate > Enum.GetValues(typeof(MainMenuButtons)).Cast<MainMenuButtons>().Max())
+                    mainbuttonstate = Enum.GetValues(typeof(MainMenuButtons)).Cast<MainMenuButtons>().Min();
             }
             else if (InputManager.Instance.KeyPressed(Keys.Up))
             {
                 mainbuttonstate--;
                 selectsound.Play();
-                if (mainbuttonstate < (MainMenuButtons)Enum.GetValues(typeof(MainMenuButtons)).Cast<MainMenuButtons>().Min())
-                    mainbuttonstate = (MainMenuButtons)Enum.GetValues(typeof(MainMenuButtons)).Cast<MainMenuButtons>().Max();
+                if (mainbuttonstate < Enum.GetValues(typeof(MainMenuButtons)).Cast<MainMenuButtons>().Min())
+                    mainbuttonstate = Enum.GetValues(typeof(MainMenuButtons)).Cast<MainMenuButtons>().Max();
             }
 
             // determine selected button
@@ -457,15 +457,15 @@ namespace PELVENOR
             {
                 levelselectbuttonstate++;
                 selectsound.Play();
-                if (levelselectbuttonstate > (LevelSelectMenuButtons)Enum.GetValues(typeof(LevelSelectMenuButtons)).Cast<LevelSelectMenuButtons>().Max())
-                    levelselectbuttonstate = (LevelSelectMenuButtons)Enum.GetValues(typeof(LevelSelectMenuButtons)).Cast<LevelSelectMenuButtons>().Min();
+                if (levelselectbuttonstate > Enum.GetValues(typeof(LevelSelectMenuButtons)).Cast<LevelSelectMenuButtons>().Max())
+                    levelselectbuttonstate = Enum.GetValues(typeof(LevelSelectMenuButtons)).Cast<LevelSelectMenuButtons>().Min();
             }
             else if (InputManager.Instance.KeyPressed(Keys.Up))
             {
                 levelselectbuttonstate--;
                 selectsound.Play();
-                if (levelselectbuttonstate < (LevelSelectMenuButtons)Enum.GetValues(typeof(LevelSelectMenuButtons)).Cast<LevelSelectMenuButtons>().Min())
-                    levelselectbuttonstate = (LevelSelectMenuButtons)Enum.GetValues(typeof(LevelSelectMenuButtons)).Cast<LevelSelectMenuButtons>().Max();
+                if (levelselectbuttonstate < Enum.GetValues(typeof(LevelSelectMenuButtons)).Cast<LevelSelectMenuButtons>().Min())
+                    levelselectbuttonstate = Enum.GetValues(typeof(LevelSelectMenuButtons)).Cast<LevelSelectMenuButtons>().Max();
             }
 
             // determine selected button
@@ -557,15 +557,15 @@ namespace PELVENOR
             {
                 deathbuttonstate++;
                 selectsound.Play();
-                if (deathbuttonstate > (DeathMenuButtons)Enum.GetValues(typeof(DeathMenuButtons)).Cast<DeathMenuButtons>().Max())
-                    deathbuttonstate = (DeathMenuButtons)Enum.GetValues(typeof(DeathMenuButtons)).Cast<DeathMenuButtons>().Min();
+                if (deathbuttonstate > Enum.GetValues(typeof(DeathMenuButtons)).Cast<DeathMenuButtons>().Max())
+                    deathbuttonstate = Enum.GetValues(typeof(DeathMenuButtons)).Cast<DeathMenuButtons>().Min();
             }
             else if (InputManager.Instance.KeyPressed(Keys.Up))
             {
                 deathbuttonstate--;
                 selectsound.Play();
-                if (deathbuttonstate < (DeathMenuButtons)Enum.GetValues(typeof(DeathMenuButtons)).Cast<DeathMenuButtons>().Min())
-                    deathbuttonstate = (DeathMenuButtons)Enum.GetValues(typeof(DeathMenuButtons)).Cast<DeathMenuButtons>().Max();
+                if (deathbuttonstate < Enum.GetValues(typeof(DeathMenuButtons)).Cast<DeathMenuButtons>().Min())
+                    deathbuttonstate = Enum.GetValues(typeof(DeathMenuButtons)).Cast<DeathMenuButtons>().Max();
             }
 
             // determine selected button
@@ -640,15 +640,15 @@ namespace PELVENOR
             {
                 levelendbuttonstate++;
                 selectsound.Play();
-                if (levelendbuttonstate > (LevelEndButtons)Enum.GetValues(typeof(LevelEndButtons)).Cast<LevelEndButtons>().Max())
-                    levelendbuttonstate = (LevelEndButtons)Enum.GetValues(typeof(LevelEndButtons)).Cast<LevelEndButtons>().Min();
+                if (levelendbuttonstate > Enum.GetValues(typeof(LevelEndButtons)).Cast<LevelEndButtons>().Max())
+                    levelendbuttonstate = Enum.GetValues(typeof(LevelEndButtons)).Cast<LevelEndButtons>().Min();
             }
             else if (InputManager.Instance.KeyPressed(Keys.Up))
             {
                 levelendbuttonstate--;
                 selectsound.Play();
-                if (levelendbuttonstate < (LevelEndButtons)Enum.GetValues(typeof(LevelEndButtons)).Cast<LevelEndButtons>().Min())
-                    levelendbuttonstate = (LevelEndButtons)Enum.GetValues(typeof(LevelEndButtons)).Cast<LevelEndButtons>().Max();
+                if (levelendbuttonstate < Enum.GetValues(typeof(LevelEndButtons)).Cast<LevelEndButtons>().Min())
+                    levelendbuttonstate = Enum.GetValues(typeof(LevelEndButtons)).Cast<LevelEndButtons>().Max();
             }
 
             // determine selected button
@@ -675,19 +675,18 @@ namespace PELVENOR
                         }
                         else
                         {
-                            string pre = currentscreen.GetType().Name;
+                            string levelname = currentscreen.GetType().Name;
                             // Only the last character of the type name is read as the level
                             // number. For example, "Level2" becomes prefix "Level" and 2, and
                             // loads "Level3". int.Parse throws if the last character is not a
                             // digit.
-                            int nextlevel = int.Parse(pre.Substring(pre.Length - 1));
+                            int nextlevel = int.Parse(levelname.Substring(levelname.Length - 1));
                             nextlevel++;
-                            string post = pre.Substring(0, pre.Length - 1);
-                            ScreenManager.Instance.LoadLevel(post + nextlevel);
+                            string prefix = levelname.Substring(0, levelname.Length - 1);
+                            ScreenManager.Instance.LoadLevel(prefix + nextlevel);
                             ScreenManager.Instance.LoadContent(content);
                         }
-                            // This break belongs to the whole Next case, after either branch.
-                            break;
+                        break;
                     case LevelEndButtons.Restart:
                         RestartLevel();
                         break;
@@ -749,15 +748,15 @@ namespace PELVENOR
             {
                 pausebuttonstate++;
                 selectsound.Play();
-                if (pausebuttonstate > (PauseButtons)Enum.GetValues(typeof(PauseButtons)).Cast<PauseButtons>().Max())
-                    pausebuttonstate = (PauseButtons)Enum.GetValues(typeof(PauseButtons)).Cast<PauseButtons>().Min();
+                if (pausebuttonstate > Enum.GetValues(typeof(PauseButtons)).Cast<PauseButtons>().Max())
+                    pausebuttonstate = Enum.GetValues(typeof(PauseButtons)).Cast<PauseButtons>().Min();
             }
             else if (InputManager.Instance.KeyPressed(Keys.Up))
             {
                 pausebuttonstate--;
                 selectsound.Play();
-                if (pausebuttonstate < (PauseButtons)Enum.GetValues(typeof(PauseButtons)).Cast<PauseButtons>().Min())
-                    pausebuttonstate = (PauseButtons)Enum.GetValues(typeof(PauseButtons)).Cast<PauseButtons>().Max();
+                if (pausebuttonstate < Enum.GetValues(typeof(PauseButtons)).Cast<PauseButtons>().Min())
+                    pausebuttonstate = Enum.GetValues(typeof(PauseButtons)).Cast<PauseButtons>().Max();
             }
 
             // determine selected button
@@ -866,12 +865,12 @@ namespace PELVENOR
                 DetermineMedal(spritebatch);
 
                 // sound
-                if (!playonce)
+                if (!playscoringonce)
                 {
                     // Set before playing, so the sound starts only on the first frame. It plays at
                     // volume 0.4 with no pitch or pan change.
-                    playonce = true;
-                    scorringsound.Play(0.4f,0, 0);
+                    playscoringonce = true;
+                    scoringsound.Play(0.4f,0, 0);
                 }
             }
             
@@ -906,11 +905,11 @@ namespace PELVENOR
         {
             // Placed 100 units right of the score text's centre and drawn at its natural size.
             spritebatch.Draw(medal, buttonstartposition - buttonoffset + new Vector2(100,0), null, Color.White, 0f, new Vector2(medal.Width / 2, medal.Height / 2), Vector2.One, SpriteEffects.None, 0f);
-            if(!playonce2)
+            if(!playcompletiononce)
             {
                 // The medal is drawn every frame, but the completion sound must play only the
                 // first time.
-                playonce2 = true;
+                playcompletiononce = true;
                 completionsound.Play();
             }
         }
