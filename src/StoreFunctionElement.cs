@@ -1,138 +1,95 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
 using System;
 
 namespace PELVENOR
 {
-    public class GadgetStore : StoreFunctionElement
+    /// <summary>
+    /// Base for every shop screen. All state lives in the static Spieler and the subclasses' static
+    /// icons, so every shop works on the same player.
+    /// </summary>
+    public abstract class StoreFunctionElement
     {
-        public static Texture2D Icon;
-
-        #region Fields
-        // immutable fields
-        private Consumables.Consumable[] purchasableObjects = new Consumables.Consumable[] { };
-        #endregion
-
-        public GadgetStore() : base()
+        public static Player Spieler;
+        protected StoreFunctionElement()
         {
-            Type = Store.Storetype.GadgetStore;
-            Title = "gadget store";
-            Unit = "";
-            ButtonInfo = "upgrade";
+            // Init must run before any shop is built; otherwise Spieler is null and this throws.
+            if (Spieler == null)
+                throw new InvalidOperationException("Player has not been set!");
         }
-
-        public override Consumables.Consumable[] GetPurchaseableItems()
+        public Upgrades.VehiclePart toupgrade = Upgrades.VehiclePart.Tank;
+        public Store.Storetype Type { get; protected set; }
+        public string Title { get; protected set; }
+        public string Unit { get; protected set; }
+        public string ButtonInfo { get; protected set; }
+        /// <summary>
+        /// Icons must hold at least four textures, in the order petrol station, workshop, mineral
+        /// store, gadget store; a shorter array throws IndexOutOfRangeException.
+        /// </summary>
+        public static void Init (Player cSpieler, Texture2D[] Icons)
         {
-            return purchasableObjects;
+            Spieler = cSpieler;
+            PetrolStation.Icon = Icons[0];
+            Workshop.Icon = Icons[1];
+            MineralStore.Icon = Icons[2];
+            GadgetStore.Icon = Icons[3];
         }
-
-        public override int GetMaxValue()
+        public bool InventoryFull()
         {
-            return Upgrades.maxupgrade;
+            return Spieler.inventory.isFull;
         }
-
-        public override double GetCurrentValue()
+        public abstract int GetMaxValue();
+        public abstract bool CheckTransaction(int Balance);
+        public abstract int Transact(int Balance);
+        public abstract string GetDescription(int argument);
+        public abstract double GetCurrentValue();
+        public abstract Consumables.Consumable[] GetPurchaseableItems();
+        public abstract double CalculateTransaction();
+        /// <summary>
+        /// Builds a fresh item of the given kind to read its tooltip text.
+        /// </summary>
+        public string GetDescription(Consumables.Consumable consumable)
         {
-            return Spieler.stats.GetUpgradeLevel(toupgrade);
+            var temp = Consumables.newItem(consumable);
+            return temp.TooltipText();
         }
-
-        public override double CalculateTransaction()
+        public Texture2D GetIcon(Consumables.Consumable consumable)
         {
-            int currentupgrade = Spieler.stats.GetUpgradeLevel(toupgrade);
-            return Upgrades.Price[(byte)toupgrade][currentupgrade];
+            // A throwaway item is created only to read its baseType, which indexes
+            // Consumables.Icons.
+            Consumables item = Consumables.newItem(consumable);
+            return Consumables.Icons[(byte)item.baseType];
         }
-
-        public override bool CheckTransaction(int Balance)
+        public void BuyItem(Consumables.Consumable itemtype)
         {
-            int currentupgrade = Spieler.stats.GetUpgradeLevel(toupgrade);
-            if (Upgrades.Price[(byte)toupgrade][currentupgrade] > Balance || currentupgrade >= Upgrades.maxupgrade - 1) return false;
-            return true;
+            // Adds without checking InventoryFull, so callers should check first.
+            Spieler.inventory.AddConsumable(Consumables.newItem(itemtype));
         }
-
-        public override int Transact(int Balance)
+        /// <summary>
+        /// Upgrades a specified Vehiclepart of the player's vehicle
+        /// </summary>
+        public void UpgradeVehicle(Upgrades.VehiclePart vehiclePart)
         {
-            double price = CalculateTransaction();
-            // Buying is refused at the last level, because level+1 is read next; this check comes
-            // before the level changes.
-            if (price > Balance || Upgrades.maxupgrade - 1 == Spieler.stats.GetUpgradeLevel(toupgrade)) throw new Exception("something went wrong");
-
-            if (toupgrade == Upgrades.VehiclePart.Cargo)
-            {
-                // The cargo size is set from the next level's stat before Upgrade raises the
-                // level.
-                Spieler.inventory.inventorySize = Upgrades.Stats[(byte)toupgrade][Spieler.stats.GetUpgradeLevel(toupgrade) + 1];
-            }
-
-            Spieler.stats.Upgrade(toupgrade);
-
-            double temp = Balance;
-            temp -= price;
-            return (int)temp;
+            Spieler.stats.Upgrade(vehiclePart);
         }
-
-        public override string GetDescription(int argument) { return ""; }
-    }
-
-    public class MineralStore : StoreFunctionElement
-    {
-        public static Texture2D Icon;
-
-        #region Fields
-        // immutable fields
-        private Consumables.Consumable[] purchasableObjects = new Consumables.Consumable[] { };
-        #endregion
-
-        public MineralStore() : base()
+        /// <summary>
+        /// Checks if a specific component can still be upgraded
+        /// </summary>
+        public bool IsUpgradeable(Upgrades.VehiclePart vehiclePart)
         {
-            Type = Store.Storetype.MineralStore;
-            Title = "mineral store";
-            Unit = "Units";
-            ButtonInfo = "sell";
+            return Spieler.stats.IsUpgradeable(vehiclePart);
         }
-
-        public override Consumables.Consumable[] GetPurchaseableItems()
+        /// <summary>
+        /// Get the current upgrade level of the specified part
+        /// </summary>
+        public int GetUpgradeLevel(Upgrades.VehiclePart vehiclePart)
         {
-            return purchasableObjects;
+            return Spieler.stats.GetUpgradeLevel(vehiclePart);
         }
-
-        public override int GetMaxValue()
+        public int GetItemCount(Consumables.Consumable itemtype)
         {
-            return Spieler.inventory.inventorySize;
-        }
-
-        public override double GetCurrentValue()
-        {
-            // Unit holds the consumable count while items are there, and "Units" otherwise.
-            this.Unit = Spieler.inventory.consumableItems.Count > 0 ? " [+" + Spieler.inventory.consumableItems.Count + " Items]" : "Units";
-
-            return Spieler.inventory.resources.Count + Spieler.inventory.consumableItems.Count;
-        }
-        public override double CalculateTransaction()
-        {
-            return Spieler.inventory.GetTotalValue();
-        }
-
-        public override bool CheckTransaction(int Balance)
-        {
-            // Selling needs at least one resource; consumables alone do not allow it.
-            if (Spieler.inventory.resources.Count == 0) return false;
-            return true;
-        }
-
-        public override int Transact(int Balance)
-        {
-            // The payout is computed before EmtyResources clears the resources it is based on.
-            int temp = Balance + Spieler.inventory.GetTotalValue();
-            
-            Spieler.inventory.EmtyResources();
-
-            return temp;
-        }
-
-        public override string GetDescription(int argument)
-        {
-            return Spieler.inventory.ToString();
+            return Spieler.inventory.GetAmount(itemtype);
         }
     }
-
 }
