@@ -45,7 +45,7 @@ namespace PELVENOR
         {
             // Each frame moves the unit by (end - start) * elapsed / (steps * 40) ms. Example:
             // with steps 5 the whole path takes about 200 ms.
-            Vector2 delta = new Vector2((end.X - start.X) * (((float)gameTime.ElapsedGameTime.Milliseconds) / (((float)steps) * factor)), (end.Y - start.Y) * (((float)gameTime.ElapsedGameTime.Milliseconds) / (((float)steps) * factor)));
+            Vector2 delta = new Vector2((end.X - start.X) * (gameTime.ElapsedGameTime.Milliseconds / ((float)steps * factor)), (end.Y - start.Y) * (gameTime.ElapsedGameTime.Milliseconds / ((float)steps * factor)));
             cpos = cpos + delta;
             Unit.ChangePosition(cpos);
             // Passing the end point on either axis snaps the unit to end, so overshoot never

@@ -55,11 +55,11 @@ namespace PELVENOR
         /// </summary>
         public Vector2 UpdatePosition(Vector2 newpos)
         {
-            Vector2 temp = new Vector2(texture.Measures.X, texture.Measures.Y);
+            Vector2 oldpos = new Vector2(texture.Measures.X, texture.Measures.Y);
             texture.UpdatePosition(newpos, 0f, Vector2.Zero);
             hovereffect.UpdatePosition(newpos, 0f, Vector2.Zero);
             clickedEffect.UpdatePosition(newpos, 0f, Vector2.Zero);
-            return temp;
+            return oldpos;
         }
 
         /// <summary>

@@ -65,9 +65,7 @@ namespace PELVENOR
 
             Spieler.stats.Upgrade(toupgrade);
 
-            double temp = Balance;
-            temp -= price;
-            return (int)temp;
+            return (int)(Balance - price);
         }
 
         public override string GetDescription(int argument) { return ""; }

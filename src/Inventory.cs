@@ -190,7 +190,7 @@ namespace PELVENOR
         /// <summary>
         /// Should be called after finished deal for selling items or similar
         /// </summary>
-        public void EmtyResources()
+        public void EmptyResources()
         {
             resources.Clear();
             // A fresh counter array resets every count to zero, and the resource monitor shows it.

@@ -50,12 +50,12 @@ namespace PELVENOR
 
         public override int Transact(int Balance)
         {
-            // The payout is computed before EmtyResources clears the resources it is based on.
-            int temp = Balance + Spieler.inventory.GetTotalValue();
+            // The payout is computed before EmptyResources clears the resources it is based on.
+            int newBalance = Balance + Spieler.inventory.GetTotalValue();
             
-            Spieler.inventory.EmtyResources();
+            Spieler.inventory.EmptyResources();
 
-            return temp;
+            return newBalance;
         }
 
         public override string GetDescription(int argument)

@@ -116,15 +116,15 @@ namespace PELVENOR
 
         private void UpdateEffects(GameTime gameTime, World world)
         {
-            Color tempcolor;
+            Color particleColor;
             // Particle text turns white once the vehicle is more than one division below the spawn
             // point.
-            if (Hitbox.Y > world.GetSpawnPoint().Y + world.divisionsize) tempcolor = Color.White; else tempcolor = Color.SlateGray;
+            if (Hitbox.Y > world.GetSpawnPoint().Y + world.divisionsize) particleColor = Color.White; else particleColor = Color.SlateGray;
 
-            engineSoundIdle.UpdatePos(new Point(Hitbox.Left, Hitbox.Center.Y), Hitbox.Location + new Point(-Hitbox.Width / 2, 0), new Point(0, 0), new Point(25, 25), tempcolor);
+            engineSoundIdle.UpdatePos(new Point(Hitbox.Left, Hitbox.Center.Y), Hitbox.Location + new Point(-Hitbox.Width / 2, 0), new Point(0, 0), new Point(25, 25), particleColor);
             engineSoundIdle.Update(gameTime);
 
-            engineSound.UpdatePos(new Point(Hitbox.Left, Hitbox.Center.Y), Hitbox.Location + new Point(-Hitbox.Width / 2, 0), new Point(0, 0), new Point(25, 25), tempcolor);
+            engineSound.UpdatePos(new Point(Hitbox.Left, Hitbox.Center.Y), Hitbox.Location + new Point(-Hitbox.Width / 2, 0), new Point(0, 0), new Point(25, 25), particleColor);
             engineSound.Update(gameTime);
 
             collision.UpdatePos(Hitbox.Center, Hitbox.Center + new Point(0, 2 * -Hitbox.Width), new Point(0, 0), new Point(25, 25), Color.Red);
@@ -153,17 +153,17 @@ namespace PELVENOR
                 // driller has to be fully back in before this one starts out.
                 if (direction == (byte)Direction._LEFT && 1 > drillerAnimation[1])
                 {
-                    if (0 < drillerAnimation[0]) drillerAnimation[0] -= ((double)gameTime.ElapsedGameTime.Milliseconds) / ((double)animationspeed);
-                    else drillerAnimation[1] += ((double)gameTime.ElapsedGameTime.Milliseconds) / ((double)animationspeed);
+                    if (0 < drillerAnimation[0]) drillerAnimation[0] -= gameTime.ElapsedGameTime.Milliseconds / (double)animationspeed;
+                    else drillerAnimation[1] += gameTime.ElapsedGameTime.Milliseconds / (double)animationspeed;
                 }
                 else if (direction == (byte)Direction._RIGHT && 1 > drillerAnimation[0])
-                    if (0 < drillerAnimation[1]) drillerAnimation[1] -= ((double)gameTime.ElapsedGameTime.Milliseconds) / ((double)animationspeed);
-                    else drillerAnimation[0] += ((double)gameTime.ElapsedGameTime.Milliseconds) / ((double)animationspeed);
+                    if (0 < drillerAnimation[1]) drillerAnimation[1] -= gameTime.ElapsedGameTime.Milliseconds / (double)animationspeed;
+                    else drillerAnimation[0] += gameTime.ElapsedGameTime.Milliseconds / (double)animationspeed;
             }                
             else
             {
-                if (0 < drillerAnimation[0]) drillerAnimation[0] -= ((double)gameTime.ElapsedGameTime.Milliseconds) / ((double)animationspeed);
-                if (0 < drillerAnimation[1]) drillerAnimation[1] -= ((double)gameTime.ElapsedGameTime.Milliseconds) / ((double)animationspeed);
+                if (0 < drillerAnimation[0]) drillerAnimation[0] -= gameTime.ElapsedGameTime.Milliseconds / (double)animationspeed;
+                if (0 < drillerAnimation[1]) drillerAnimation[1] -= gameTime.ElapsedGameTime.Milliseconds / (double)animationspeed;
 
             }
 
@@ -271,7 +271,7 @@ namespace PELVENOR
             // set, so holding the same key does not restart the timer.
             if (ControlManager.monitoredKey != key || targetBlock == Point.Zero)
             {
-                Point temp = Point.Zero;
+                Point nextBlock = Point.Zero;
                 Direction returnDirection = Direction._BOT;
 
                 if (key == ControlManager._MOVEDOWN)
@@ -279,23 +279,23 @@ namespace PELVENOR
                     returnDirection = Direction._BOT;
                     // The target block is the grid cell under the hitbox centre, moved one cell in
                     // the direction of the key.
-                    temp = new Point(0, 1) + world.GetBlock(this.origin + new Vector2(Hitbox.Width / 2, Hitbox.Height / 2));
+                    nextBlock = new Point(0, 1) + world.GetBlock(this.origin + new Vector2(Hitbox.Width / 2, Hitbox.Height / 2));
                 }
                 else if (key == ControlManager._MOVELEFT)
                 {
                     returnDirection = Direction._LEFT;
-                    temp = new Point(-1, 0) + world.GetBlock(this.origin + new Vector2(Hitbox.Width / 2, Hitbox.Height / 2));
+                    nextBlock = new Point(-1, 0) + world.GetBlock(this.origin + new Vector2(Hitbox.Width / 2, Hitbox.Height / 2));
                 }
                 else if (key == ControlManager._MOVERIGHT)
                 {
                     returnDirection = Direction._RIGHT;
-                    temp = new Point(1, 0) + world.GetBlock(this.origin + new Vector2(Hitbox.Width / 2, Hitbox.Height / 2));
+                    nextBlock = new Point(1, 0) + world.GetBlock(this.origin + new Vector2(Hitbox.Width / 2, Hitbox.Height / 2));
                 }
 
-                if (world.CheckIfDrillable(temp))
+                if (world.CheckIfDrillable(nextBlock))
                 {
-                    targetBlock = temp;
-                    drillerTargetPosition = world.GetDrillerEndPosition(returnDirection, temp, Hitbox.Size);
+                    targetBlock = nextBlock;
+                    drillerTargetPosition = world.GetDrillerEndPosition(returnDirection, nextBlock, Hitbox.Size);
 
                     // StartDrilling only runs after the key has been held for timeWallpresson ms;
                     // letting go calls DrillSetupInterrupted.
@@ -346,13 +346,13 @@ namespace PELVENOR
 
         private void CheckHitbox(World world)
         {
-            Rectangle temp = world.GetArea(this.origin + new Vector2(Hitbox.Width / 2, Hitbox.Height / 2));
+            Rectangle area = world.GetArea(this.origin + new Vector2(Hitbox.Width / 2, Hitbox.Height / 2));
 
             // The loop bounds are inclusive, which means GetArea returns end cell indices in Width
             // and Height, not sizes.
-            for (int i = temp.X; i < temp.Width + 1; i++)
+            for (int i = area.X; i < area.Width + 1; i++)
             {
-                for (int j = temp.Y; j < temp.Height + 1; j++)
+                for (int j = area.Y; j < area.Height + 1; j++)
                 {
 
                     if (world.WorldMap[i][j] != null && world.WorldMap[i][j].collideable)

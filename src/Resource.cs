@@ -15,7 +15,7 @@ namespace PELVENOR
         /// Caches the rarity level of the last depth, so it is recomputed only when the depth
         /// changes.
         /// </summary>
-        static int lastdepht, lastrlevel;
+        static int lastdepth, lastrlevel;
         public enum Type
         {
             energystone, skull, coal, iron, relic, gold,
@@ -46,7 +46,7 @@ namespace PELVENOR
         /// ore's chance grows across its depth band, and one or two kinds below it can serve as
         /// fallbacks. Returns null when nothing spawns.
         /// </summary>
-        public static Resource MineralGenerator(int depht, int mapheight)
+        public static Resource MineralGenerator(int depth, int mapheight)
         {
             if (worldgenerator.NextDouble() < Probability[0])
                 return new Resource(Resource.Type.energystone);
@@ -54,9 +54,9 @@ namespace PELVENOR
                 return new Resource(Resource.Type.skull);
 
             // For example, a depth of 50 on a map 200 high gives 0.25.
-            double normtief = ((double)depht) / ((double)mapheight);
+            double normtief = (double)depth / mapheight;
             double probabilityperscale;
-            if (lastdepht != depht)
+            if (lastdepth != depth)
             {
                 int raritylevel = -1;
                 // Only indices 2 and 3 are tested, so the level is coal or iron, or -1 when the
@@ -69,7 +69,7 @@ namespace PELVENOR
                     else
                         raritylevel = i;
                 }
-                lastdepht = depht;
+                lastdepth = depth;
                 lastrlevel = raritylevel;
             }
             // probabilityperscale is how far into the band the depth lies, from 0 to 1. For iron,

@@ -51,8 +51,7 @@ namespace PELVENOR
         /// </summary>
         public string GetDescription(Consumables.Consumable consumable)
         {
-            var temp = Consumables.newItem(consumable);
-            return temp.TooltipText();
+            return Consumables.newItem(consumable).TooltipText();
         }
         public Texture2D GetIcon(Consumables.Consumable consumable)
         {

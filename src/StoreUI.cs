@@ -125,7 +125,7 @@ namespace PELVENOR
         private static Texture2D TextureSaleAreaBkg;
 
 
-        private static Texture2D PuchaseIcon;
+        private static Texture2D PurchaseIcon;
 
 
         private static Point PtSalesUnit;
@@ -155,9 +155,9 @@ namespace PELVENOR
         /// <summary>
         /// Must be called before Init, because Init passes this icon to the balance frame.
         /// </summary>
-        public static void Load(Texture2D puchaseIcon)
+        public static void Load(Texture2D purchaseIcon)
         {
-            PuchaseIcon = puchaseIcon;
+            PurchaseIcon = purchaseIcon;
         }
 
 
@@ -223,7 +223,7 @@ namespace PELVENOR
            TextureBarBkg=Basic_Elements.CreateRectangle(new Vector2(RecBar.X,RecBar.Y),ColorBkg);
            TextureAnimationFrameBkg=Basic_Elements.CreateRectangle(new Vector2(RecAnimationFrame.X,RecAnimationFrame.Y),ColorBkg);
                       
-            GEAnimationsFrame = new Text_Element(RecAnimationFrame,Balance+"$",Color.Black,PuchaseIcon,Gamesettings.StoreFont,0,true,true,true);
+            GEAnimationsFrame = new Text_Element(RecAnimationFrame,Balance+"$",Color.Black,PurchaseIcon,Gamesettings.StoreFont,0,true,true,true);
 
            TextureStatBkg=Basic_Elements.CreateRectangle(new Vector2(RecStat.X,RecStat.Y),ColorBkg);
            TextureTitleBkg=Basic_Elements.CreateRectangle(new Vector2(RecTitle.X+RecIcon.X,RecTitle.Y+RecIcon.Y),ColorBkg);

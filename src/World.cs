@@ -185,10 +185,10 @@ namespace PELVENOR
             if (Block.X < 1 || Block.Y < 1 || Block.Y > WorldDimensions.Height - 2 || Block.X > WorldDimensions.Width - 2 || WorldMap[Block.X][Block.Y] == null)
                 throw new ArgumentOutOfRangeException("Der Punkt liegt auserhalb der Map oder zeigt auf eine leere Stelle!");
 
-            Soil temp = (Soil)WorldMap[Block.X][Block.Y];
+            Soil soil = (Soil)WorldMap[Block.X][Block.Y];
             Resource returnValue = null;
-            if (temp.resource != null)
-                returnValue = temp.resource.Copy();
+            if (soil.resource != null)
+                returnValue = soil.resource.Copy();
 
             WorldMap[Block.X][Block.Y] = null;
 
