@@ -35,7 +35,7 @@ namespace PELVENOR
 
             // Covers five window widths plus one spare tile, e.g. a 800 px window with a 256 px
             // texture at scale 2 gives ceil(4000 / 512) + 1 = 9 sprites.
-            int spriteCount = (int)Math.Ceiling((float)(window.Size.X * 5) / (float)(texture.Size.X * scale.X)) + 1;
+            int spriteCount = (int)Math.Ceiling((float)(window.Size.X * 5) / (texture.Size.X * scale.X)) + 1;
 
             // A layer that never scrolls needs no tiling, so it gets a single sprite.
             if (scrollSpeed != 0)

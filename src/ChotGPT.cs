@@ -65,9 +65,9 @@ namespace PELVENOR
             CheckSwitches();
 
             //sets where the texture is
-            int animationWidth = (int)((animationTime % animationFrameCounts[(int)currentAnimation])) * sprite.TextureRect.Width;
-            int animationHeight = ((int)currentAnimation) * sprite.TextureRect.Height;
-            sprite.TextureRect = new IntRect(animationWidth, animationHeight, sprite.TextureRect.Width, sprite.TextureRect.Height);
+            int frameX = (int)(animationTime % animationFrameCounts[(int)currentAnimation]) * sprite.TextureRect.Width;
+            int frameY = (int)currentAnimation * sprite.TextureRect.Height;
+            sprite.TextureRect = new IntRect(frameX, frameY, sprite.TextureRect.Width, sprite.TextureRect.Height);
             foreach (Switch switch_ in switches)
                 switch_.Update(deltaTime);
         }

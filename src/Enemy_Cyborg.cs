@@ -73,29 +73,29 @@ namespace PELVENOR
                 // Horizontal movement
                 if (isChasing && Math.Abs(playerPosition.X - Position.X) > 5)
                 {
-                    Vector2f temp;
+                    Vector2f direction;
 
                     // left and right come from the base class and block moving off a platform;
                     // when the way is blocked the cyborg idles in place.
                     if (Position.X > playerPosition.X && left) // Moves Left
                     {
-                        temp = new Vector2f(-1, 0);
+                        direction = new Vector2f(-1, 0);
                         sprite.Scale = new Vector2f(-2, 2);
                         ChangeAnimation(EnemyAnimation.Run, animationSpeed, "Cyborg_Run");
                     }
                     else if (Position.X < playerPosition.X && right) // Moves Right
                     {
-                        temp = new Vector2f(1, 0);
+                        direction = new Vector2f(1, 0);
                         sprite.Scale = new Vector2f(2, 2);
                         ChangeAnimation(EnemyAnimation.Run, animationSpeed, "Cyborg_Run");
                     }
                     else
                     {
-                        temp = new Vector2f(0, 0);
+                        direction = new Vector2f(0, 0);
                         ChangeAnimation(EnemyAnimation.Idle, animationSpeed, "Cyborg_Idle");
                     }
 
-                    Position += moveSpeed * deltaTime * temp;
+                    Position += moveSpeed * deltaTime * direction;
                 }
                 else
                 {
@@ -114,8 +114,8 @@ namespace PELVENOR
 
             // Column = frame index times frame width, e.g. time 3.7 with 2 run frames gives column
             // 1.
-            int animationWidth = (int)((animationTime % animationFrameCounts[(int)currentAnimation])) * sprite.TextureRect.Width;
-            sprite.TextureRect = new IntRect(animationWidth, 0, sprite.TextureRect.Width, sprite.TextureRect.Height);
+            int frameX = (int)(animationTime % animationFrameCounts[(int)currentAnimation]) * sprite.TextureRect.Width;
+            sprite.TextureRect = new IntRect(frameX, 0, sprite.TextureRect.Width, sprite.TextureRect.Height);
 
             // Go to running animation after attack finishes
             if (currentAnimation == EnemyAnimation.Attack && (int)(animationTime % (animationFrameCounts[(int)currentAnimation] + 1)) == animationFrameCounts[1])

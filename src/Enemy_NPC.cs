@@ -92,8 +92,8 @@ namespace PELVENOR
                     movingTowardsTarget2 = true;
             }
 
-            int animationWidth = (int)((animationTime % animationFrameCounts[(int)currentAnimation])) * sprite.TextureRect.Width;
-            sprite.TextureRect = new IntRect(animationWidth, 0, sprite.TextureRect.Width, sprite.TextureRect.Height);
+            int frameX = (int)(animationTime % animationFrameCounts[(int)currentAnimation]) * sprite.TextureRect.Width;
+            sprite.TextureRect = new IntRect(frameX, 0, sprite.TextureRect.Width, sprite.TextureRect.Height);
 
             // Go to walking animation after attack finishes
             if (currentAnimation == EnemyAnimation.Attack && (int)(animationTime % (animationFrameCounts[(int)currentAnimation] + 1)) == animationFrameCounts[1])

@@ -93,7 +93,7 @@ namespace PELVENOR
 
             // These are solid flags per tile index, row-major for a 10 by 8 tile sheet, so 80
             // entries. The count must match columns times rows passed below.
-            bool[] isSolidIndexes = {
+            bool[] floorWallSolidIndexes = {
                 false, false, false, false, false, false,   true,       true,   true,   true, 
                 false, false, false, false, false, false,   true,      false,  false,   true, 
                  true,  true,  true,  true, false, false,   true,      false,  false,   true, 
@@ -110,13 +110,13 @@ namespace PELVENOR
                 "./Assets/Map/Tiles/floor_walls.png",
                 10,
                 8,
-                isSolidIndexes,
+                floorWallSolidIndexes,
                 new Vector2f(2.5f,2.5f)
             ));
             
 
             // This array has 55 solid flags for the 11 by 5 platform sheet.
-            bool[] isSolidIndexes1 = {
+            bool[] platformSolidIndexes = {
                 false, false, true,  true,  true,  true,  true,  true,  true,  true,  true,
                 true,  true,  true,  false, true,  true,  false, true,  true,  false, true,
                 true,  true,  true,  true,  true,  true,  true,  true,  true,  true,  true,
@@ -129,30 +129,30 @@ namespace PELVENOR
                 "./Assets/Map/Tiles/platform.png",
                 11,
                 5,
-                isSolidIndexes1,
+                platformSolidIndexes,
                 new Vector2f(2.5f, 2.5f)
             ));
 
             // The decor sheet is 11 by 16, which gives 176 tiles, none of them solid.
-            bool[] isSolidIndexes2 = Enumerable.Repeat(false, 176).ToArray();
+            bool[] decorSolidIndexes = Enumerable.Repeat(false, 176).ToArray();
 
             tilesets.Add("./Assets/Map/Map1_Decor.csv", new Tileset(
                 "decor",
                 "./Assets/Map/Tiles/decor.png",
                 11,
                 16,
-                isSolidIndexes2,
+                decorSolidIndexes,
                 new Vector2f(2.5f, 2.5f)
             ));
 
             // These extra collider rectangles are handed to the level reader together with the
             // tile layers.
-            Collider[] tmp = new Collider[2];
-            tmp[0] = new Collider( new FloatRect(12450, -60, 360, 80));
-            tmp[1] = new Collider( new FloatRect(24580, -3460, 800, 120));
+            Collider[] extraColliders = new Collider[2];
+            extraColliders[0] = new Collider( new FloatRect(12450, -60, 360, 80));
+            extraColliders[1] = new Collider( new FloatRect(24580, -3460, 800, 120));
 
             // This offset positions the whole tile map in world coordinates.
-            level = LevelFileReader.ReadLevelFromFile(tilesets, view, new Vector2f(-1500, -3900), tmp);
+            level = LevelFileReader.ReadLevelFromFile(tilesets, view, new Vector2f(-1500, -3900), extraColliders);
             gameObjects.Add(level);
 
             SpawnBoss();
@@ -299,12 +299,12 @@ namespace PELVENOR
                 {
                     // The platform rectangle is raised by 2 pixels so an enemy standing exactly on
                     // the surface still counts as touching it and is marked grounded.
-                    FloatRect platformBounds1 = new FloatRect(platform.collider.bounds.Left, platform.collider.bounds.Top - 2, platform.collider.bounds.Width, platform.collider.bounds.Height + 2);
-                    if (platformBounds1.Intersects(enemy.collider.bounds))
+                    FloatRect platformBounds = new FloatRect(platform.collider.bounds.Left, platform.collider.bounds.Top - 2, platform.collider.bounds.Width, platform.collider.bounds.Height + 2);
+                    if (platformBounds.Intersects(enemy.collider.bounds))
                     {
                         // Grounded means the platform's top lies above the enemy's bottom edge
                         // while the platform's bottom lies below it.
-                        if (platformBounds1.Top < enemy.collider.bounds.Top + enemy.collider.bounds.Height && platformBounds1.Top + platformBounds1.Height > enemy.collider.bounds.Top + enemy.collider.bounds.Height)
+                        if (platformBounds.Top < enemy.collider.bounds.Top + enemy.collider.bounds.Height && platformBounds.Top + platformBounds.Height > enemy.collider.bounds.Top + enemy.collider.bounds.Height)
                         {
                             enemy.down = false;
 
@@ -352,10 +352,10 @@ namespace PELVENOR
             {
                 // For the player the platform is extended 1 pixel above and 1 pixel below. Resting
                 // on the surface then keeps the down flag cleared without sinking in.
-                FloatRect platformBounds1 = new FloatRect(platform.collider.bounds.Left, platform.collider.bounds.Top - 1, platform.collider.bounds.Width, platform.collider.bounds.Height + 2);
-                if (platformBounds1.Intersects(player.collider.bounds))
+                FloatRect platformBounds = new FloatRect(platform.collider.bounds.Left, platform.collider.bounds.Top - 1, platform.collider.bounds.Width, platform.collider.bounds.Height + 2);
+                if (platformBounds.Intersects(player.collider.bounds))
                 {
-                    if (platformBounds1.Top < player.collider.bounds.Top + player.collider.bounds.Height && platformBounds1.Top + platformBounds1.Height > player.collider.bounds.Top + player.collider.bounds.Height)
+                    if (platformBounds.Top < player.collider.bounds.Top + player.collider.bounds.Height && platformBounds.Top + platformBounds.Height > player.collider.bounds.Top + player.collider.bounds.Height)
                     {
 
                         player.down = false;
@@ -523,7 +523,7 @@ namespace PELVENOR
             // Each enemy takes seven values: spawn x, spawn y, patrol minimum x and y, patrol
             // maximum x and y, and enemy type. The first row spawns a type 1 at (2500, -25)
             // patrolling between x=2000 and x=3500.
-            int[] npc_atributes = {
+            int[] npc_attributes = {
                 2500, -25, 2000, -25, 3500, -25, 1,
                 3500, -25, 2000, -25, 3500, -25, 3,
                 4000, -25, 3700, -25, 4500, -25, 2,
@@ -552,16 +552,16 @@ namespace PELVENOR
 
             // The array length must be a multiple of 7, otherwise the last partial record reads
             // past the end.
-            for (int i = 0; i < npc_atributes.Length; i+=7)
+            for (int i = 0; i < npc_attributes.Length; i+=7)
             {
-                int x_pos = npc_atributes[i];
-                int y_pos = npc_atributes[i + 1];
-                int x_min = npc_atributes[i + 2];
-                int y_min = npc_atributes[i + 3];
-                int x_max = npc_atributes[i + 4];
-                int y_max = npc_atributes[i + 5];
+                int x_pos = npc_attributes[i];
+                int y_pos = npc_attributes[i + 1];
+                int x_min = npc_attributes[i + 2];
+                int y_min = npc_attributes[i + 3];
+                int x_max = npc_attributes[i + 4];
+                int y_max = npc_attributes[i + 5];
                 // The enemy type selects the texture set. Only types 1 to 6 have textures loaded.
-                int enemyType = npc_atributes[i + 6];
+                int enemyType = npc_attributes[i + 6];
 
                 Enemy_NPC npc = new Enemy_NPC(level.platforms, new Vector2f(x_pos, y_pos), new Vector2f(x_min, y_min), new Vector2f(x_max, y_max), enemyType);
                 enemies.Add(npc);
